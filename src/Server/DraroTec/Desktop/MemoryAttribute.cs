@@ -1,0 +1,197 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using System.Security;
+using System.Security.Cryptography;
+
+namespace CytaTro.Server.DraroTec.Desktop
+{
+    /// <summary>
+    /// Decodes a packed payload: a header, then optional DES decryption, then optional Deflate
+    /// decompression. The shared static buffers make every call rely on the lock in Unpack(Stream).
+    /// </summary>
+    internal sealed class MemoryAttribute
+    {
+        static readonly object syncRoot = new object();
+        /// <summary>
+        /// Reused by every call and cleared with SetLength(0). A returned array is a copy, so a
+        /// later call does not change it.
+        /// </summary>
+        static readonly MemoryStream decryptBuffer = new MemoryStream(0);
+        static readonly MemoryStream decompressBuffer = new MemoryStream(0);
+
+        /// <summary>
+        /// Returns the part of FullName before the first comma, or the whole name if there is no
+        /// comma.
+        /// </summary>
+        private static string GetAssemblyShortName(Assembly assembly)
+        {
+            string b = assembly.FullName;
+            int c = b.IndexOf(',');
+            if (c >= 0)
+            {
+                b = b.Substring(0, c);
+            }
+            return b;
+        }
+
+        /// <summary>
+        /// Returns the 8-byte token parsed from FullName, or null if the token is missing, is
+        /// "null", or fails to parse.
+        /// </summary>
+        private static byte[] GetPublicKeyToken(Assembly assembly)
+        {
+            try
+            {
+                string j = assembly.FullName;
+                int k = j.IndexOf("PublicKeyToken=");
+                if (k < 0)
+                {
+                    k = j.IndexOf("publickeytoken=");
+                }
+                if (k < 0)
+                {
+                    return null;
+                }
+                // 15 is the length of "PublicKeyToken=".
+                k += 15;
+                if (j[k] == 'n' || j[k] == 'N')
+                {
+                    return null;
+                }
+                string l = j.Substring(k, 16);
+                // For example, "b77a5c561934e089" parses to 0xB77A5C561934E089. Reversing the
+                // little-endian bytes keeps the text order.
+                long m = long.Parse(l, NumberStyles.HexNumber);
+                byte[] n = BitConverter.GetBytes(m);
+                Array.Reverse(n);
+                return n;
+            }
+            catch
+            {
+            }
+            return null;
+        }
+
+        internal static byte[] Unpack(Stream ms)
+        {
+            byte[] b;
+            // The lock guards the shared static buffers in UnpackCore.
+            lock (syncRoot)
+            {
+                b = UnpackCore(97L, ms);
+            }
+            return b;
+        }
+
+        /// <summary>
+        /// The key argument is not used. 97 is always passed.
+        /// </summary>
+        internal static byte[] Unpack(long key, Stream ms)
+        {
+            byte[] c;
+            try
+            {
+                c = Unpack(ms);
+            }
+            catch (HostProtectionException)
+            {
+                c = UnpackCore(97L, ms);
+            }
+            return c;
+        }
+
+        internal static byte[] UnpackCore(long key, Stream targetStream)
+        {
+            Stream decompressedStream = targetStream;
+            MemoryStream memStream = null;
+            // Skips three header bytes; the loop counter holds no checksum.
+            for (int checksum = 1; checksum < 4; checksum++)
+            {
+                targetStream.ReadByte();
+            }
+            ushort flags = (ushort)targetStream.ReadByte();
+            // Flags are stored inverted: bit 2 means encrypted and bit 8 means compressed. A
+            // ReadByte of -1 at end of stream becomes 0 after inversion, which selects neither.
+            flags = (ushort)~flags;
+            if ((flags & 2) != 0)
+            {
+                DESCryptoServiceProvider desKey = new DESCryptoServiceProvider();
+                byte[] desKeyData = new byte[8];
+                targetStream.Read(desKeyData, 0, 8);
+                desKey.Key = desKeyData;
+                byte[] desIV = new byte[8];
+                targetStream.Read(desIV, 0, 8);
+                // An all-zero IV means the key token of this assembly is used as the IV instead.
+                bool isClear = true;
+                byte[] ToDecrypt = desIV;
+                for (int i = 0; i < ToDecrypt.Length; i++)
+                {
+                    byte testByte = ToDecrypt[i];
+                    if (testByte != 0)
+                    {
+                        isClear = false;
+                        break;
+                    }
+                }
+                if (isClear)
+                {
+                    desIV = MemoryAttribute.GetPublicKeyToken(typeof(SerializableDictionary<,>).Assembly);
+                }
+                desKey.IV = desIV;
+                decryptBuffer.SetLength(0);
+                ICryptoTransform decryptor = desKey.CreateDecryptor();
+                int blockLen = decryptor.InputBlockSize;
+                byte[] decryptedBlock = new byte[decryptor.OutputBlockSize];
+                byte[] encryptedBlock = new byte[decryptor.InputBlockSize];
+                int toRead = (int)targetStream.Position;
+                // Whole blocks are fed through TransformBlock while more than one block remains.
+                // The remainder, up to one block, goes to TransformFinalBlock so that the padding
+                // is removed.
+                while (toRead + blockLen < targetStream.Length)
+                {
+                    targetStream.Read(encryptedBlock, 0, blockLen);
+                    int read = decryptor.TransformBlock(encryptedBlock, 0, blockLen, decryptedBlock, 0);
+                    decryptBuffer.Write(decryptedBlock, 0, read);
+                    toRead += blockLen;
+                }
+                targetStream.Read(encryptedBlock, 0, (int)(targetStream.Length - toRead));
+                byte[] finalBlock = decryptor.TransformFinalBlock(encryptedBlock, 0, (int)(targetStream.Length - toRead));
+                decryptBuffer.Write(finalBlock, 0, finalBlock.Length);
+                // Decompression, if flagged, reads the decrypted bytes instead of the original
+                // stream.
+                decompressedStream = decryptBuffer;
+                decompressedStream.Position = 0;
+                memStream = decryptBuffer;
+            }
+            if ((flags & 8) != 0)
+            {
+                decompressBuffer.SetLength(0);
+                DeflateStream decompressedStream2 = new DeflateStream(decompressedStream, CompressionMode.Decompress);
+                int toRead = 1000;
+                byte[] decompData = new byte[toRead];
+                int read;
+                do
+                {
+                    read = decompressedStream2.Read(decompData, 0, toRead);
+                    if (read > 0)
+                    {
+                        decompressBuffer.Write(decompData, 0, read);
+                    }
+                }
+                while (read >= toRead);
+                memStream = decompressBuffer;
+            }
+            if (memStream != null)
+            {
+                return memStream.ToArray();
+            }
+            // Neither flag is set, so the rest of the stream is returned as is.
+            byte[] ret = new byte[targetStream.Length - targetStream.Position];
+            targetStream.Read(ret, 0, ret.Length);
+            return ret;
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+namespace CytaTro.Server.DraroTec
+{
+	/// <summary>
+	/// An error raised by the document store that can be flagged as informational instead of a
+	/// failure.
+	/// </summary>
+	public class DocStoreException : System.Exception
+	{
+		private bool isInformation;
+		private DocStoreAction.Action action;
+		/// <summary>
+		/// This constructor leaves IsInformation false and Action at Unknown.
+		/// </summary>
+		public DocStoreException(string message) : base(message)
+		{
+		}
+		/// <summary>
+		/// The flag is stored through a helper, not by direct assignment.
+		/// </summary>
+		public DocStoreException(string message, bool isInformation) : base(message)
+		{
+			CytaTro.Server.DraroTec.Desktop.IconEditor.IncreaseReference(this, isInformation);
+		}
+		public DocStoreException(string message, bool isInformation, System.Exception innerException) : base(message, innerException)
+		{
+			CytaTro.Server.DraroTec.Desktop.IconEditor.IncreaseReference(this, isInformation);
+		}
+		/// <summary>
+		/// When true, the error is informational rather than a failed operation.
+		/// </summary>
+		public bool IsInformation
+		{
+			get
+			{
+				bool result;
+				try
+				{
+					result = this.isInformation;
+				}
+				catch (System.Exception expr_09)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					throw;
+				}
+				return result;
+			}
+			set
+			{
+				try
+				{
+					this.isInformation = value;
+				}
+				catch (System.Exception ex)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					throw ex;
+				}
+			}
+		}
+		/// <summary>
+		/// This is never set by a constructor, so it reads Unknown until it is assigned.
+		/// </summary>
+		public DocStoreAction.Action Action
+		{
+			get
+			{
+				DocStoreAction.Action result;
+				try
+				{
+					result = this.action;
+				}
+				catch (System.Exception expr_09)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					throw;
+				}
+				return result;
+			}
+			set
+			{
+				try
+				{
+					this.action = value;
+				}
+				catch (System.Exception ex)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					throw ex;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using CytaTro.Utils;
+using RoyalDocumentLibrary;
+
+#if !PORTABLE
+namespace CytaTro.Server.DraroTec
+{
+
+    /// <summary>
+    /// This helper object establishes a connection to the RoyalDocument Storage Management endpoint
+    /// and allows the application to pull, load and save RoyalDocument files on the remote endpoint. 
+    /// </summary>
+    public class DocStoreHelper
+    {
+
+        private const string DOCUMENT_MODULE = "DraroTec.ManagementEndpoint.Module.RoyalDocumentStore";
+        private const string GET_DOCUMENT_LIST_COMMAND = "GetDocumentList";
+        private const string LOAD_DOCUMENT_COMMAND = "LoadDocument";
+        private const string SAVE_DOCUMENT_COMMAND = "SaveDocument";
+
+        private Guid m_GetDocListRequestId = Guid.Empty;
+
+        public Guid GetDocumentListRequestId
+        {
+            get { return m_GetDocListRequestId; }
+            set { m_GetDocListRequestId = value; }
+        } 
+        
+
+        /// <summary>
+        /// An event that is fired when the document list is returned from the endpoint. 
+        /// Use the DocStoreEventArgs.ResponseData list to access the DocStoreEntry objects 
+        /// that are available from the endpoint. 
+        /// </summary>
+        public event EventHandler<DocStoreEventArgs> DocumentListReceived;
+
+        /// <summary>
+        /// An event that is fired when the endpoint answers a load or save request. 
+        /// The returned document entry will appear in the DocStoreEventArgs.ResponseData list.
+        /// </summary>
+        public event EventHandler<DocStoreEventArgs> DocumentContentReceived;
+
+        /// <summary>
+        /// This method connects a RoyalManagementEndpoint and requests the Document List Response 
+        /// </summary>
+        /// <param name="draroTecObject">The RoyalManagementEndpoint to connect to.</param>
+        public void GetDocumentList(RoyalManagementEndpoint draroTecObject)
+        {
+            if (draroTecObject == null)
+                return;
+
+            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, draroTecObject.GetEndpointAddress(), null, String.Empty);
+
+            rsconn.AttachTo(draroTecObject);
+            rsconn.RequestSentEvent += roy_DocStoreGetDocumentListRequestSent;
+            rsconn.RequestCompletedEvent += roy_DocStoreGetDocumentListResponse;
+
+            SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
+            string sessionString = draroTecObject.SessionId.ToString();
+            paramDic.SetStringValueForKey(Constants.SESSION_ID_KEY, sessionString);
+
+            rsconn.MakeCallToServerModule(GET_DOCUMENT_LIST_COMMAND, paramDic);
+        }
+
+
+        public void OpenDocument(RoyalManagementEndpoint draroTecObject, string documentId, string documentName)
+        {
+            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, draroTecObject.GetEndpointAddress(), null, String.Empty);
+            rsconn.AttachTo(draroTecObject);
+            rsconn.RequestCompletedEvent += GetDocumentContentResponse;
+
+            SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
+            paramDic.SetStringValueForKey("DocumentId", documentId);
+            paramDic.SetStringValueForKey("DocumentName", documentName);
+            paramDic.SetStringValueForKey(Constants.SESSION_ID_KEY, draroTecObject.SessionId.ToString());
+
+            rsconn.MakeCallToServerModule(LOAD_DOCUMENT_COMMAND, paramDic);
+
+
+        }
+
+        /// <summary>
+        /// Save the RoyalDocument object to the Management Endpoint. 
+        /// </summary>
+        public void SaveDocument(RoyalManagementEndpoint draroTecObject, string documentId, string documentName, RoyalDocument document)
+        {
+            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, draroTecObject.GetEndpointAddress(), null, String.Empty);
+            rsconn.AttachTo(draroTecObject);
+            rsconn.RequestCompletedEvent += GetDocumentContentResponse;
+
+
+            SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
+			paramDic.SetStringValueForKey("Content", ByteIO.Base64Encode(document.ConvertToXml()));
+            paramDic.SetStringValueForKey("DocumentId", documentId);
+            paramDic.SetStringValueForKey("DocumentName", documentName);
+			paramDic.SetStringValueForKey("DocumentData", document.ConvertToXml());
+
+            paramDic.SetStringValueForKey(Constants.SESSION_ID_KEY, draroTecObject.SessionId.ToString());
+
+            rsconn.MakeCallToServerModule(SAVE_DOCUMENT_COMMAND, paramDic);
+        }
+
+
+        private void roy_DocStoreGetDocumentListRequestSent(object sender, DraroTecEventArgs e)
+        {
+            GetDocumentListRequestId = e.Request.RequestId;
+        }
+
+
+        private void roy_DocStoreGetDocumentListResponse(object sender, DraroTecEventArgs e)
+        {
+            DraroTecConnectionHelperCheck:
+            ;
+            ManagementConnectionHelper rsconn = sender as ManagementConnectionHelper;
+            if (rsconn == null)
+                return;
+
+            rsconn.RequestSentEvent -= roy_DocStoreGetDocumentListRequestSent;
+            rsconn.RequestCompletedEvent -= roy_DocStoreGetDocumentListResponse;
+            rsconn.Dispose();
+
+            //only the answer to the latest list request is handled
+            if (GetDocumentListRequestId != e.Response.RequestId)
+                return;
+
+            DocStoreEventArgs dsEvent = new DocStoreEventArgs();
+
+            if (e.Request.Command == LOAD_DOCUMENT_COMMAND)
+                dsEvent.Action = DocStoreAction.Action.Open;
+            else if (e.Request.Command == SAVE_DOCUMENT_COMMAND)
+                dsEvent.Action = DocStoreAction.Action.Save;
+
+            if (e.Response.Status == DraroTecResponseStatus.Timeout)
+            {
+                dsEvent.Exception = new DocStoreException(Constants.MSG_DOCUMENTSTORE_REQUEST_TIMEOUT, true);
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentListReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+                return;
+            }
+
+            if (e.Response.Status != DraroTecResponseStatus.Success)
+            {
+                var serverException = e == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception.GetException();
+                dsEvent.Exception = serverException == null ? new DocStoreException(String.Format(Constants.MSG_DOCUMENTSTORE_REQUEST_FAILED, e.Response.Status)) : new DocStoreException(serverException.Message, false, serverException);
+
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentListReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+                return;
+            }
+
+            try
+            {
+                RUDataTable dt = e.ResponseData.GetResultTypeObject<RUDataTable>();
+
+                if (dt.Rows.Count == 0)
+                {
+                    dsEvent.Exception = new DocStoreException(Constants.MSG_DOCUMENTSTORE_NO_DOCUMENTS, false);
+                    System.EventHandler<DocStoreEventArgs> emptyEvent = DocumentListReceived;
+                    if (emptyEvent != null)
+                        emptyEvent(this, dsEvent);
+                    return;
+                }
+
+                Guid sessionId = Guid.Parse(e.Request.Parameters.GetStringValueForKey(Constants.SESSION_ID_KEY));
+
+                foreach (RUDataRow row in dt.Rows)
+                {
+                    DateTime lastModified = row.Values[3] is DateTime ? (DateTime)row.Values[3] : DateTime.Parse(Convert.ToString(row.Values[3]), CultureInfo.InvariantCulture);
+
+                    List<DocStoreEntry> entries = dsEvent.ResponseData;
+                    DocStoreEntry newdoc = new DocStoreEntry();
+                    newdoc.DocId = Guid.Parse(Convert.ToString(row.Values[0]));
+                    newdoc.Name = Convert.ToString(row.Values[1]);
+                    newdoc.Author = Convert.ToString(row.Values[2]);
+                    newdoc.LastModified = lastModified;
+                    newdoc.SessionId = sessionId;
+
+                    entries.Add(newdoc);
+                }
+
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentListReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+            }
+            catch (Exception ex)
+            {
+                dsEvent.Exception = new DocStoreException(ex.Message, false, ex);
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentListReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+            }
+        }
+
+        private void GetDocumentContentResponse(object sender, DraroTecEventArgs e)
+        {
+            ManagementConnectionHelper rsconn = sender as ManagementConnectionHelper;
+            if (rsconn == null)
+                return;
+
+            rsconn.RequestCompletedEvent -= GetDocumentContentResponse;
+            rsconn.Dispose();
+
+            DocStoreAction.Action action = DocStoreAction.Action.None;
+            DocStoreEventArgs dsEvent = new DocStoreEventArgs();
+
+            if (e.Request.Command == LOAD_DOCUMENT_COMMAND)
+            {
+                dsEvent.Action = DocStoreAction.Action.Open;
+                action = DocStoreAction.Action.Open;
+            }
+            else if (e.Request.Command == SAVE_DOCUMENT_COMMAND)
+            {
+                dsEvent.Action = DocStoreAction.Action.Save;
+                action = DocStoreAction.Action.Save;
+            }
+            else
+            {
+                throw new DocStoreException(String.Format(Constants.MSG_DOCUMENTSTORE_UNKNOWN_COMMAND, e.Request.Command));
+            }
+
+            if (e.Response.Status == DraroTecResponseStatus.Timeout)
+            {
+                dsEvent.Exception = new DocStoreException(Constants.MSG_DOCUMENTSTORE_REQUEST_TIMEOUT, true);
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentContentReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+                return;
+            }
+
+            if (e.Response.Status != DraroTecResponseStatus.Success)
+            {
+                var serverException = e == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception.GetException();
+                dsEvent.Exception = serverException == null ? new DocStoreException(String.Format(Constants.MSG_DOCUMENTSTORE_REQUEST_FAILED, e.Response.Status)) : new DocStoreException(serverException.Message, false, serverException);
+
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentContentReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+                return;
+            }
+
+            try
+            {
+                RUDataTable dt = e.ResponseData.GetResultTypeObject<RUDataTable>();
+                Guid sessionId = Guid.Parse(e.Request.Parameters.GetStringValueForKey(Constants.SESSION_ID_KEY));
+
+                List<DocStoreEntry> entries = dsEvent.ResponseData;
+                DocStoreEntry requestedDoc = new DocStoreEntry();
+                requestedDoc.DocId = Guid.Parse(Convert.ToString(dt.Rows[0][0]));
+                requestedDoc.Name = Convert.ToString(dt.Rows[0][1]);
+                requestedDoc.Content = Convert.ToString(dt.Rows[0][2]);
+                requestedDoc.LastModified = DateTime.Parse(Convert.ToString(dt.Rows[0][3]));
+                requestedDoc.SessionId = sessionId;
+                requestedDoc.Action = action;
+                entries.Add(requestedDoc);
+
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentContentReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+            }
+            catch (Exception ex)
+            {
+                DocStoreException storeEx = new DocStoreException(ex.Message, false);
+                storeEx.Action = action;
+                dsEvent.Exception = storeEx;
+
+                System.EventHandler<DocStoreEventArgs> docEvent = DocumentContentReceived;
+                if (docEvent != null)
+                    docEvent(this, dsEvent);
+            }
+        }
+	}
+}
+#endif

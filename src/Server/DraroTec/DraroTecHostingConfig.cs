@@ -1,0 +1,147 @@
+using System;
+using CytaTro.Server.DraroTec.Desktop;
+
+namespace CytaTro.Server.DraroTec
+{
+    public class DraroTecHostingConfig
+    {
+
+        public DraroTecHostingConfig()
+        {
+            // Defaults for mode, protocol and object ID are set through helpers, with the mode and
+            // protocol values read from the shared byte table at fixed offsets.
+            DomainContext.IncreaseReference(this, (BradeVanServiceHostingMode)StoreAttribute.IncreaseReference(348));
+            AssemblyConverter.IncreaseReference(this, (BradeVanServiceHostingProtocol)StoreAttribute.IncreaseReference(352));
+            ControlProvider.IncreaseReference(this, string.Empty);
+        }
+
+
+        private BradeVanServiceHostingMode mode;
+        public BradeVanServiceHostingMode Mode
+        {
+            get
+            {
+                // Every accessor here follows the same pattern: the exception and this instance
+                // are handed to ActivityConverter, then rethrown unchanged, so callers still see
+                // the original failure.
+                try
+                {
+                    return mode;
+                }
+                catch (Exception ex)
+                {
+                    ActivityConverter.IncreaseReference(ex, this);
+                    throw;
+                }
+            }
+            set
+            {
+                try
+                {
+                    mode = value;
+                }
+                catch (Exception ex)
+                {
+                    // The setter variant also passes the rejected value along with the exception.
+                    ActivityConverter.QuoteAspect(ex, this, value);
+                    throw;
+                }
+            }
+        }
+
+        private BradeVanServiceHostingProtocol protocol;
+        public BradeVanServiceHostingProtocol Protocol
+        {
+            get
+            {
+                try
+                {
+                    return protocol;
+                }
+                catch (Exception ex)
+                {
+                    ActivityConverter.IncreaseReference(ex, this);
+                    throw;
+                }
+            }
+            set
+            {
+                try
+                {
+                    protocol = value;
+                }
+                catch (Exception ex)
+                {
+                    ActivityConverter.QuoteAspect(ex, this, value);
+                    throw;
+                }
+            }
+        }
+
+        private string draroTecObjectID;
+        public string DraroTecObjectID
+        {
+            get
+            {
+                try
+                {
+                    return draroTecObjectID;
+                }
+                catch (Exception ex)
+                {
+                    ActivityConverter.IncreaseReference(ex, this);
+                    throw;
+                }
+            }
+            set
+            {
+                try
+                {
+                    draroTecObjectID = value;
+                }
+                catch (Exception ex)
+                {
+                    ActivityConverter.QuoteAspect(ex, this, value);
+                    throw;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the address scheme string: one table entry for Http, another for every other
+        /// protocol value.
+        /// </summary>
+        public string GetProtocol()
+        {
+            try
+            {
+                // The protocol is read through ToolbarLoader rather than the field directly.
+                if (ToolbarLoader.IncreaseReference(this) == BradeVanServiceHostingProtocol.Http)
+                {
+                    return Assembly.IncreaseReference(738);
+                }
+                return Assembly.IncreaseReference(1101);
+            }
+            catch (Exception ex)
+            {
+                ActivityConverter.IncreaseReference(ex, this);
+                throw;
+            }
+        }
+
+        public override string ToString()
+        {
+            try
+            {
+                // Builds the description from a format string in the table plus two values taken
+                // from this instance.
+                return ViewAttribute.IncreaseReference(Assembly.IncreaseReference(1110), BookmarkSite.ListSymbol(this), ToolbarLoader.IncreaseReference(this));
+            }
+            catch (Exception ex)
+            {
+                ActivityConverter.IncreaseReference(ex, this);
+                throw;
+            }
+        }
+    }
+}

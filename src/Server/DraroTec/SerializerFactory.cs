@@ -1,0 +1,59 @@
+using System;
+using System.Threading;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+
+namespace CytaTro.Server.DraroTec
+{
+    /// <summary>
+    /// Caches one XmlSerializer per type, because building one is costly and generates an assembly.
+    /// </summary>
+    public static class SerializerFactory
+    {
+        private static readonly Dictionary<Type, XmlSerializer> serializers =
+            new Dictionary<Type, XmlSerializer> ();
+
+        public static XmlSerializer Create (Type t)
+        {
+            Dictionary<Type, XmlSerializer> cache;
+            bool isLocked;
+            Type[] serializableTypes;
+            XmlSerializer last = null;
+
+            // Unlocked fast path. It reads the Dictionary while another thread may be writing it
+            // under the lock.
+            if (serializers.ContainsKey (t))
+            {
+                return serializers[t];
+            }
+
+            cache = serializers;
+            isLocked = false;
+            try
+            {
+                Monitor.Enter (cache, ref isLocked);
+
+                // Checked again under the lock so that two threads racing on the same type build
+                // only one serializer.
+                if (serializers.ContainsKey (t))
+                {
+                    return serializers[t];
+                }
+
+                Type[] ia = new Type[1];
+                ia[0] = t;
+                serializableTypes = ia;
+                last = new XmlSerializer (t, serializableTypes);
+
+                serializers[t] = last;
+            }
+            finally
+            {
+                if (isLocked)
+                    Monitor.Exit (cache);
+            }
+
+            return last;
+        }
+    }
+}

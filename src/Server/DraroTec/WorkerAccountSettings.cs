@@ -1,0 +1,83 @@
+using System;
+namespace CytaTro.Server.DraroTec
+{
+	/// <summary>
+	/// Holds the user name and password of a service account, both kept as plain strings.
+	/// </summary>
+	public class WorkerAccountSettings
+	{
+		private string userName;
+		private string password;
+		public WorkerAccountSettings()
+		{
+			// The constructor sets its starting values through helpers instead of direct
+			// assignment; the same holds for the other constructors below.
+			CytaTro.Server.DraroTec.Desktop.ToolbarAttribute.IncreaseReference(this, CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20221));
+			CytaTro.Server.DraroTec.Desktop.NodeList.IncreaseReference(this, "");
+		}
+		/// <summary>
+		/// Each accessor catches a failure, passes it with the instance to a shared handler, and
+		/// then rethrows it.
+		/// </summary>
+		public string UserName
+		{
+			get
+			{
+				string result;
+				try
+				{
+					result = this.userName;
+				}
+				catch (System.Exception expr_09)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					throw;
+				}
+				return result;
+			}
+			set
+			{
+				try
+				{
+					this.userName = value;
+				}
+				catch (System.Exception ex)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					// A throw of ex resets the stack trace to this point, unlike the bare throw in
+					// the getter.
+					throw ex;
+				}
+			}
+		}
+		public string Password
+		{
+			get
+			{
+				string result;
+				try
+				{
+					result = this.password;
+				}
+				catch (System.Exception expr_09)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					throw;
+				}
+				return result;
+			}
+			set
+			{
+				try
+				{
+					this.password = value;
+				}
+				catch (System.Exception ex)
+				{
+					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					throw ex;
+				}
+			}
+		}
+	}
+}
