@@ -170,13 +170,13 @@ namespace CytaTro
                                 throw new InvalidOperationException("");
                             }
                             DraroTecHostingConfig managementConfig = new DraroTecHostingConfig();
-                            managementConfig.HostingMode = BradeVanServiceHostingMode.ManagementEndpoint;
-                            managementConfig.HostingProtocol = (BradeVanServiceHostingProtocol)endpoint.Protocol;
-                            managementConfig.ManagementEndpointID = managementEndpointID.ToString();
+                            managementConfig.Mode = BradeVanServiceHostingMode.SelfHosted;
+                            managementConfig.Protocol = (BradeVanServiceHostingProtocol)endpoint.Protocol;
+                            managementConfig.DraroTecObjectID = managementEndpointID.ToString();
                             return managementConfig;
                         }
                         var mng = new DraroTecHostingConfig();
-                        mng.HostingMode = BradeVanServiceHostingMode.Local;
+                        mng.Mode = BradeVanServiceHostingMode.Local;
                         return mng;
 
                     }
@@ -186,18 +186,18 @@ namespace CytaTro
                     if (ManagementEndpoint != null || !string.IsNullOrEmpty(EndpointHost))
                     {
                         var endpointConfig = new DraroTecHostingConfig();
-                        endpointConfig.HostingMode = BradeVanServiceHostingMode.ManagementEndpoint;
-                        endpointConfig.HostingProtocol = EndpointProtocol;
+                        endpointConfig.Mode = BradeVanServiceHostingMode.SelfHosted;
+                        endpointConfig.Protocol = EndpointProtocol;
 
                         RoyalManagementEndpoint h = ManagementEndpoint;
                         // An assigned endpoint supplies its ID. A host-only setup gets an empty
                         // string, never null.
-                        endpointConfig.ManagementEndpointID = (h == null ? null : h.ID.ToString()) ?? string.Empty;
+                        endpointConfig.DraroTecObjectID = (h == null ? null : h.ID.ToString()) ?? string.Empty;
                         return endpointConfig;
                     }
 
                     var localConfig = new DraroTecHostingConfig();
-                    localConfig.HostingMode = BradeVanServiceHostingMode.Local;
+                    localConfig.Mode = BradeVanServiceHostingMode.Local;
                     return localConfig;
                 }
             }
@@ -211,23 +211,24 @@ namespace CytaTro
                 get
                 {
                     DraroTecRequest request = new DraroTecRequest();
-                    request.ServerHost = EndpointHost;
+                    request.GatewayHostname = EndpointHost;
                     // The endpoint host text also serves as the failover list. CreateRequest
                     // splits it on ';' and then replaces ServerHost with a single entry.
                     request.FailoverHosts = EndpointHost;
-                    request.ModuleID = ModuleID;
-                    request.RequestUserName = RequestUserName;
-                    request.DestinationHost = DestinationHost;
+                    request.ManagementModuleID = ModuleID;
+                    request.RequestUsername = RequestUserName;
+                    request.DestinationHostnames = DestinationHost;
                     // Reading HostingConfiguration here can throw when a connection's endpoint ID
                     // does not resolve.
                     request.HostingConfiguration = HostingConfiguration;
-                    request.ContractVersion = DraroTecRequest.CurrentContractVersion;
-                    request.EndpointUsername = EndpointUsername;
-                    request.EndpointPassword = EndpointPassword;
-                    request.Command = string.Empty;
-                    request.Arguments = new SerializableDictionary<string, string>();
-                    request.MaxRecords = 0;
-                    request.RecordOffset = 0;
+                    request.ContractVersion = DraroTecRequest.AssemblyContractVersion;
+                    request.GatewayUsername = EndpointUsername;
+                    request.GatewayPassword = EndpointPassword;
+                    request.GatewayPort = EndpointPort;
+                    request.RequestCommand = string.Empty;
+                    request.RequestArguments = new SerializableDictionary<string, string>();
+                    request.RequestMaxRecords = 0;
+                    request.RequestRecordOffset = 0;
                     return request;
                 }
             }
@@ -541,12 +542,12 @@ namespace CytaTro
                 // aborts the call.
                 try
                 {
-                    request.ServerHost = recordData[failoverHostIndex];
+                    request.GatewayHostname = recordData[failoverHostIndex];
                     request.FailoverHostIndex = failoverHostIndex;
                 }
                 catch
                 {
-                    request.ServerHost = recordData[0];
+                    request.GatewayHostname = recordData[0];
                     request.FailoverHostIndex = 0;
                 }
                 // For server execution, the destination credentials are encrypted before they
@@ -556,7 +557,7 @@ namespace CytaTro
                 {
                     if (!string.IsNullOrEmpty(DestinationUserName))
                     {
-                        request.DestinationUserName = RoyalEncryption.Encrypt(RoyalEncryption.GetKey(), DestinationUserName ?? "", false, "");
+                        request.DestinationUsername = RoyalEncryption.Encrypt(RoyalEncryption.GetKey(), DestinationUserName ?? "", false, "");
                     }
                     if (!string.IsNullOrEmpty(DestinationPassword))
                     {
@@ -565,16 +566,16 @@ namespace CytaTro
                 }
                 else
                 {
-                    request.DestinationUserName = DestinationUserName;
+                    request.DestinationUsername = DestinationUserName;
                     request.DestinationPassword = DestinationPassword;
                 }
-                request.MaxRecords = maxRecords;
-                request.RecordOffset = recordOffset;
-                request.Command = command;
-                request.Arguments = arguments ?? new SerializableDictionary<string, string>();
+                request.RequestMaxRecords = maxRecords;
+                request.RequestRecordOffset = recordOffset;
+                request.RequestCommand = command;
+                request.RequestArguments = arguments ?? new SerializableDictionary<string, string>();
                 // EndpointUsername is assigned again here, after BaseRequest already set it from
                 // the same property.
-                request.EndpointUsername = EndpointUsername;
+                request.GatewayUsername = EndpointUsername;
                 return request;
             }
 
@@ -601,7 +602,7 @@ namespace CytaTro
                 BradeVanService proxy = ServiceProxy;
                 if (!string.IsNullOrEmpty(forceDestinationHost))
                 {
-                    request.DestinationHost = forceDestinationHost;
+                    request.DestinationHostnames = forceDestinationHost;
                 }
                 // The handlers are attached per proxy. OnResponseRetrieved detaches them again, on
                 // failover and after the final response.
@@ -614,7 +615,8 @@ namespace CytaTro
                     throw new InvalidOperationException("");
                 }
                 proxy.ExecuteLocally += OnExecuteLocally;
-                request.ExecuteLocally = executeLocally;
+                request.LocalExecution = executeLocally;
+                request.TrackRunningServerCall = trackRunningServerCall;
                 // Only tracked calls are counted. This class never lowers the count itself, so the
                 // caller must call TrackServerResponse once for each tracked call.
                 if (trackRunningServerCall)
@@ -624,7 +626,7 @@ namespace CytaTro
                         openCalls++;
                     }
                 }
-                proxy.Execute(request);
+                proxy.SendRequest(request);
             }
 
             /// <summary>
@@ -724,14 +726,14 @@ namespace CytaTro
                 if (updateManager != null)
                 {
                     DraroTecResponse response = args.Response;
-                    List<DraroTecSingleResponse> ssrList = response == null ? null : response.SingleResponses;
+                    List<DraroTecSingleResponse> ssrList = response == null ? null : response.ServiceResponses;
                     if (ssrList != null)
                     {
-                        if (args.Response.SingleResponses.Count > 0)
+                        if (args.Response.ServiceResponses.Count > 0)
                         {
-                            if (!string.IsNullOrEmpty(args.ChangeLog))
+                            if (!string.IsNullOrEmpty(args.Response.ServerVersion))
                             {
-                                updateManager.Update(args.Request.ServerHost, args.Response.UpdateInformation);
+                                updateManager.CheckForUpdate(args.Request.GatewayHostname, args.Response.ServerVersion);
                             }
                         }
                     }
@@ -739,7 +741,7 @@ namespace CytaTro
                 DraroTecResponse responseFailover = args.Response;
                 // A missing response is treated like a failed connection. Both can trigger
                 // failover.
-                bool failover = responseFailover == null || responseFailover.State == ResponseStates.ConnectionFailed;
+                bool failover = responseFailover == null || responseFailover.ResponseState == ResponseStates.State_ConnectionError;
                 if (failover)
                 {
                     string valueToSplit = args.Request.FailoverHosts;
@@ -768,8 +770,8 @@ namespace CytaTro
                         // flag and destination host of the failed request, so the call is repeated
                         // unchanged against the next host. ResponseRetrieved is not raised for the
                         // failed attempt.
-                        Execute(args.Request.Command, args.Request.Arguments, args.Request.MaxRecords, args.Request.RecordOffset,
-                            args.Request.ExecuteLocally, args.Request.TrackRunningServerCall, args.Request.DestinationHost,
+                        Execute(args.Request.RequestCommand, args.Request.RequestArguments, args.Request.RequestMaxRecords, args.Request.RequestRecordOffset,
+                            args.Request.LocalExecution, args.Request.TrackRunningServerCall, args.Request.DestinationHostnames,
                             args.Request.FailoverHostIndex + 1);
                         // Returning here keeps the failed attempt from being reported to
                         // ResponseRetrieved subscribers and from reaching the cleanup below.
@@ -794,7 +796,7 @@ namespace CytaTro
                 failoverService.RequestSent -= OnRequestSent;
                 failoverService.ResponseRetrieved -= OnResponseRetrieved;
                 failoverService.ExecuteLocally -= OnExecuteLocally;
-                failoverService.Close();
+                failoverService.Dispose();
             }
 
             /// <summary>
@@ -811,13 +813,13 @@ namespace CytaTro
                 caption = "";
                 details = "";
 
-                ResponseStates state = args.Response.State;
+                ResponseStates state = args.Response.ResponseState;
                 switch (state)
                 {
-                    case ResponseStates.AccessDenied:
-                        if (args.Response.Status != null && args.Response.Status.Exception.Contains(""))
+                    case ResponseStates.State_MFAError:
+                        if (args.Response.ResponseErrorInfo != null && args.Response.ResponseErrorInfo.Message.Contains(""))
                         {
-                            if (!args.Request.ExecuteLocally)
+                            if (!args.Request.LocalExecution)
                             {
                                 if (args.Response.IsLocalServer)
                                 {
@@ -836,19 +838,19 @@ namespace CytaTro
                         resolveHelp = "";
                         break;
 
-                    case ResponseStates.ConnectionFailed:
+                    case ResponseStates.State_ConnectionError:
                         details = "";
                         resolveHelp = "";
                         break;
 
                     // The error code checks run in order and the first match wins, so new checks
                     // must go in the place that gives them the intended priority.
-                    case ResponseStates.Error:
-                        if (!string.IsNullOrEmpty(args.Response.ErrorCode))
+                    case ResponseStates.State_ModuleError:
+                        if (!string.IsNullOrEmpty(args.Response.ResponseErrorText))
                         {
-                            if (args.Response.ErrorCode.Contains(""))
+                            if (args.Response.ResponseErrorText.Contains(""))
                             {
-                                if (!args.Request.ExecuteLocally)
+                                if (!args.Request.LocalExecution)
                                 {
                                     if (args.Response.IsLocalServer)
                                     {
@@ -862,9 +864,9 @@ namespace CytaTro
                                 break;
                             }
                         }
-                        if (!string.IsNullOrEmpty(args.Response.ErrorCode))
+                        if (!string.IsNullOrEmpty(args.Response.ResponseErrorText))
                         {
-                            if (args.Response.ErrorCode.Contains(""))
+                            if (args.Response.ResponseErrorText.Contains(""))
                             {
                                 details = "";
                                 resolveHelp = string.Concat("", Environment.NewLine, "");
@@ -872,37 +874,37 @@ namespace CytaTro
                                 break;
                             }
                         }
-                        if (!string.IsNullOrEmpty(args.Response.ErrorCode))
+                        if (!string.IsNullOrEmpty(args.Response.ResponseErrorText))
                         {
-                            if (args.Response.ErrorCode.Contains(""))
+                            if (args.Response.ResponseErrorText.Contains(""))
                             {
                                 details = "";
                                 resolveHelp = "";
                                 break;
                             }
                         }
-                        if (!string.IsNullOrEmpty(args.Response.ErrorCode))
+                        if (!string.IsNullOrEmpty(args.Response.ResponseErrorText))
                         {
-                            if (args.Response.ErrorCode.Trim().Contains(""))
+                            if (args.Response.ResponseErrorText.Trim().Contains(""))
                             {
                                 details = "";
                                 resolveHelp = "";
                                 break;
                             }
                         }
-                        if (!string.IsNullOrEmpty(args.Response.ErrorCode))
+                        if (!string.IsNullOrEmpty(args.Response.ResponseErrorText))
                         {
-                            if (args.Response.ErrorCode.Trim().Contains(""))
+                            if (args.Response.ResponseErrorText.Trim().Contains(""))
                             {
                                 // The text differs for local execution. Only the server variant
                                 // puts the requested server host into the message.
-                                if (args.Request.ExecuteLocally)
+                                if (args.Request.LocalExecution)
                                 {
                                     details = "";
                                     resolveHelp = "";
                                     break;
                                 }
-                                details = string.Format("", args.Request.ServerHost);
+                                details = string.Format("", args.Request.GatewayHostname);
                                 resolveHelp = "";
                                 break;
                             }
@@ -911,7 +913,7 @@ namespace CytaTro
                         resolveHelp = string.Empty;
                         break;
 
-                    case ResponseStates.Timeout:
+                    case ResponseStates.State_UnknownError:
                         details = "";
                         resolveHelp = "";
                         break;
@@ -919,8 +921,8 @@ namespace CytaTro
                     default:
                         // Status is read without a null check here, unlike in the AccessDenied
                         // case and in the fallback below.
-                        details = string.Concat("", args.Response.ErrorCode, "",
-                            args.Response.Status.StatusCode.ToString());
+                        details = string.Concat("", args.Response.ResponseErrorText, "",
+                            args.Response.ResponseErrorInfo.OriginalExceptionTypeName.ToString());
                         resolveHelp = string.Empty;
                         break;
                 }
@@ -928,8 +930,8 @@ namespace CytaTro
                 // used instead. If there is none, details stays empty.
                 if (string.IsNullOrEmpty(details))
                 {
-                    string args1 = (args.Response.Status == null || string.IsNullOrEmpty(args.Response.Status.Exception)) ? string.Empty :
-                        args.Response.Status.Exception;
+                    string args1 = (args.Response.ResponseErrorInfo == null || string.IsNullOrEmpty(args.Response.ResponseErrorInfo.Message)) ? string.Empty :
+                        args.Response.ResponseErrorInfo.Message;
                     details = args1;
                 }
             }
@@ -947,20 +949,20 @@ namespace CytaTro
             /// </remarks>
             public static string CreateResponseMessageForLog(DraroTecEventArgs args)
             {
-                SerializableDictionary<string, string> arguments = args.Request.Arguments;
+                SerializableDictionary<string, string> arguments = args.Request.RequestArguments;
                 // Null arguments are logged as empty text rather than failing the log message.
                 string argumentsText = (arguments == null ? null : arguments.ToString()) ?? string.Empty;
                 string niceMessage = string.Format("",
                     Environment.NewLine,
-                    args.Request.ServerHost,
-                    args.Request.ModuleID,
-                    args.Request.RequestUserName,
-                    args.Request.Command,
+                    args.Request.GatewayHostname,
+                    args.Request.ManagementModuleID,
+                    args.Request.RequestUsername,
+                    args.Request.RequestCommand,
                     argumentsText,
                     args.Response.ContractVersion,
-                    DraroTecRequest.CurrentContractVersion,
+                    DraroTecRequest.AssemblyContractVersion,
                     GetSingleResponseExceptions(args),
-                    !string.IsNullOrEmpty(args.Response.ErrorCode) ? args.Response.ErrorCode : string.Empty);
+                    !string.IsNullOrEmpty(args.Response.ResponseErrorText) ? args.Response.ResponseErrorText : string.Empty);
                 return niceMessage;
             }
 
@@ -976,17 +978,17 @@ namespace CytaTro
                 {
                     // A missing response or single-response list throws here. The catch turns that
                     // into the returned text, so log building never fails on it.
-                    if (args.Response.SingleResponses.Count <= 0)
+                    if (args.Response.ServiceResponses.Count <= 0)
                     {
                         return "";
                     }
-                    foreach (DraroTecSingleResponse item in args.Response.SingleResponses)
+                    foreach (DraroTecSingleResponse item in args.Response.ServiceResponses)
                     {
-                        if (item.Exceptions != null)
+                        if (item.ResponseWarningsList != null)
                         {
-                            if (item.Exceptions.Count > 0)
+                            if (item.ResponseWarningsList.Count > 0)
                             {
-                                exList = item.Exceptions.Aggregate(exList, (current, exception) => string.Concat(current, exception));
+                                exList = item.ResponseWarningsList.Aggregate(exList, (current, exception) => string.Concat(current, exception));
                             }
                         }
                     }
@@ -1013,7 +1015,7 @@ namespace CytaTro
                 string[] connectionInformations = valueToSplit.Split(delimiters);
                 // Reads the host at FailoverHostIndex + 1. It only has an entry when another host
                 // follows, as is the case when FailoverTriggered is raised.
-                return string.Format("", args.Request.ServerHost, connectionInformations[args.Request.FailoverHostIndex + 1]);
+                return string.Format("", args.Request.GatewayHostname, connectionInformations[args.Request.FailoverHostIndex + 1]);
             }
             #endregion
 

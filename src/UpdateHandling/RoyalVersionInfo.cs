@@ -272,6 +272,30 @@ namespace CytaTro.UpdateHandling
       }
     }
 
+    /// <summary>
+    /// The version as one number: the dotted string without its dots, as CheckForUpdate reads
+    /// a server's version.
+    /// </summary>
+    public static long ParseVersionString(string versionString)
+    {
+      return Convert.ToInt64(versionString.Replace(".", string.Empty));
+    }
+
+    [XmlIgnore]
+    public long LongVersion
+    {
+      get { return ParseVersionString(GetAvailableVersionString(this)); }
+    }
+
+    /// <summary>
+    /// True when this version is newer than the running library.
+    /// </summary>
+    [XmlIgnore]
+    public bool IsPublished
+    {
+      get { return IsNewVersionAvailable(this); }
+    }
+
     #region Helper Methods
     private static byte[] StringToUtf8ByteArray(string pXmlString)
     {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Threading.Tasks;
-using CytaTro.HelperClasses;
 
 namespace CytaTro.UpdateHandling
 {
@@ -259,12 +258,12 @@ namespace CytaTro.UpdateHandling
 
 		private void CheckVersionInfoRelease(RoyalVersionInfo versionCheck)
 		{
-			this.VersionInfo = VersionInfoHelper.DownloadVersionInfo(versionCheck);
+			this.VersionInfo = RoyalVersionInfo.GetOnlineVersionInfo(versionCheck);
 		}
 
 		private void CheckVersionInfoBeta(RoyalVersionInfo versionCheck)
 		{
-			this.VersionInfoBeta = VersionInfoHelper.DownloadVersionInfo(versionCheck);
+			this.VersionInfoBeta = RoyalVersionInfo.GetOnlineVersionInfo(versionCheck);
 		}
 
 		private void ProcessAndCompareVersionInfo(Task task)

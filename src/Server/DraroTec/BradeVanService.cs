@@ -81,15 +81,15 @@ namespace CytaTro.Server.DraroTec
                     response = new DraroTecResponse(Guid.Empty)
                     {
                         Request = request,
-                        Status = ResponseStates.RequestSentFailed,
-                        ErrorMessage = ex.Message,
+                        ResponseState = ResponseStates.State_ConnectionError,
+                        ResponseErrorText = ex.Message,
                         ResponseContent = result,
-                        RequestContent = request.RequestContent
+                        RequestContent = request.ToXml()
                     };
                 }
                 try
                 {
-                    if (this.DraroTecHostingConfig.HostingMode == DraroTecHostingModes.Remote)
+                    if (this.DraroTecHostingConfig.Mode == BradeVanServiceHostingMode.SelfHosted)
                     {
                         // Unescaping happens before the quote check, so an escaped mark at the
                         // start also counts as a wrapping quote.
@@ -107,37 +107,37 @@ namespace CytaTro.Server.DraroTec
                             result = RemoveBom(result);
                         }
                     }
-                    else if (this.DraroTecHostingConfig.HostingMode == DraroTecHostingModes.Local)
+                    else if (this.DraroTecHostingConfig.Mode == BradeVanServiceHostingMode.Local)
                     {
                         result = RemoveBom(result);
                     }
-                    response = DraroTecUtil.Deserialize(result);
-                    if (this.DraroTecHostingConfig.HostingMode == DraroTecHostingModes.Remote)
+                    response = DraroTecResponse.FromXml(result);
+                    if (this.DraroTecHostingConfig.Mode == BradeVanServiceHostingMode.SelfHosted)
                     {
                         // An empty hash list leaves the client's previous entry in place, so the
                         // last non-empty report still takes part in the conflict check.
-                        if (!string.IsNullOrEmpty(response.LicenseInfo.LicenseHashes))
+                        if (!string.IsNullOrEmpty(response.LicenseInformation.LicenseHashes))
                         {
                             string[] separators = new string[1];
                             separators[0] = DraroTecConst.LicenseHashSeparator;
-                            _licenseHashes[request.ClientId] = response.LicenseInfo.LicenseHashes.Split(separators, StringSplitOptions.RemoveEmptyEntries).ToList();
+                            _licenseHashes[request.ClientIP] = response.LicenseInformation.LicenseHashes.Split(separators, StringSplitOptions.RemoveEmptyEntries).ToList();
                         }
                     }
                     // This check runs after deserialising, so a successful reply is replaced with
                     // a failure if another client shares any non-placeholder hash.
-                    if (this.DraroTecHostingConfig.HostingMode == DraroTecHostingModes.Remote)
+                    if (this.DraroTecHostingConfig.Mode == BradeVanServiceHostingMode.SelfHosted)
                     {
-                        if (IsLicenseInUse(request.ClientId))
+                        if (IsLicenseInUse(request.ClientIP))
                         {
                             result = "";
                             Exception licenseError = new Exception(DraroTecConst.LicenseInUseMessage);
                             response = new DraroTecResponse(Guid.Empty)
                             {
                                 Request = request,
-                                Status = ResponseStates.RequestFailed,
-                                ErrorMessage = licenseError.Message,
+                                ResponseState = ResponseStates.State_LicensingError,
+                                ResponseErrorText = licenseError.Message,
                                 ResponseContent = result,
-                                RequestContent = request.RequestContent
+                                RequestContent = request.ToXml()
                             };
                         }
                     }
@@ -150,10 +150,10 @@ namespace CytaTro.Server.DraroTec
                     response = new DraroTecResponse(Guid.Empty)
                     {
                         Request = request,
-                        Status = ResponseStates.RequestFailed,
-                        ErrorMessage = ex.Message,
+                        ResponseState = ResponseStates.State_ConnectionError,
+                        ResponseErrorText = ex.Message,
                         ResponseContent = errorContent,
-                        RequestContent = request.RequestContent
+                        RequestContent = request.ToXml()
                     };
                 }
             }).ContinueWith(t =>

@@ -24,20 +24,20 @@ namespace CytaTro.Server.DraroTec
 				switch (action)
 				{
 				case DocStoreAction.Action.Unknown:
-					result = CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20244);
+					result = CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20244);
 					break;
 				case DocStoreAction.Action.GetList:
-					result = CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20259);
+					result = CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20259);
 					break;
 				case DocStoreAction.Action.Load:
-					result = CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20274);
+					result = CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20274);
 					break;
 				case DocStoreAction.Action.Save:
-					result = CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20283);
+					result = CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20283);
 					break;
 				// Values outside the enum get the same text as Unknown.
 				default:
-					result = CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20244);
+					result = CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20244);
 					break;
 				}
 			}

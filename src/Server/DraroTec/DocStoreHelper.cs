@@ -51,32 +51,32 @@ namespace CytaTro.Server.DraroTec
             if (draroTecObject == null)
                 return;
 
-            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, draroTecObject.GetEndpointAddress(), null, String.Empty);
+            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, null, null, String.Empty);
 
-            rsconn.AttachTo(draroTecObject);
-            rsconn.RequestSentEvent += roy_DocStoreGetDocumentListRequestSent;
-            rsconn.RequestCompletedEvent += roy_DocStoreGetDocumentListResponse;
+            rsconn.ManagementEndpoint = draroTecObject;
+            rsconn.RequestSent += roy_DocStoreGetDocumentListRequestSent;
+            rsconn.ResponseRetrieved += roy_DocStoreGetDocumentListResponse;
 
             SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
             string sessionString = draroTecObject.SessionId.ToString();
-            paramDic.SetStringValueForKey(Constants.SESSION_ID_KEY, sessionString);
+            paramDic[Consts.SESSION_ID_KEY] = sessionString;
 
-            rsconn.MakeCallToServerModule(GET_DOCUMENT_LIST_COMMAND, paramDic);
+            rsconn.Execute(GET_DOCUMENT_LIST_COMMAND, paramDic);
         }
 
 
         public void OpenDocument(RoyalManagementEndpoint draroTecObject, string documentId, string documentName)
         {
-            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, draroTecObject.GetEndpointAddress(), null, String.Empty);
-            rsconn.AttachTo(draroTecObject);
-            rsconn.RequestCompletedEvent += GetDocumentContentResponse;
+            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, null, null, String.Empty);
+            rsconn.ManagementEndpoint = draroTecObject;
+            rsconn.ResponseRetrieved += GetDocumentContentResponse;
 
             SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
-            paramDic.SetStringValueForKey("DocumentId", documentId);
-            paramDic.SetStringValueForKey("DocumentName", documentName);
-            paramDic.SetStringValueForKey(Constants.SESSION_ID_KEY, draroTecObject.SessionId.ToString());
+            paramDic["DocumentId"] = documentId;
+            paramDic["DocumentName"] = documentName;
+            paramDic[Consts.SESSION_ID_KEY] = draroTecObject.SessionId.ToString();
 
-            rsconn.MakeCallToServerModule(LOAD_DOCUMENT_COMMAND, paramDic);
+            rsconn.Execute(LOAD_DOCUMENT_COMMAND, paramDic);
 
 
         }
@@ -84,28 +84,28 @@ namespace CytaTro.Server.DraroTec
         /// <summary>
         /// Save the RoyalDocument object to the Management Endpoint. 
         /// </summary>
-        public void SaveDocument(RoyalManagementEndpoint draroTecObject, string documentId, string documentName, RoyalDocument document)
+        public void SaveDocument(RoyalManagementEndpoint draroTecObject, string documentId, string documentName, RoyalDocumentLibrary.RoyalDocument document)
         {
-            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, draroTecObject.GetEndpointAddress(), null, String.Empty);
-            rsconn.AttachTo(draroTecObject);
-            rsconn.RequestCompletedEvent += GetDocumentContentResponse;
+            ManagementConnectionHelper rsconn = new ManagementConnectionHelper(DOCUMENT_MODULE, null, null, String.Empty);
+            rsconn.ManagementEndpoint = draroTecObject;
+            rsconn.ResponseRetrieved += GetDocumentContentResponse;
 
 
             SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
-			paramDic.SetStringValueForKey("Content", ByteIO.Base64Encode(document.ConvertToXml()));
-            paramDic.SetStringValueForKey("DocumentId", documentId);
-            paramDic.SetStringValueForKey("DocumentName", documentName);
-			paramDic.SetStringValueForKey("DocumentData", document.ConvertToXml());
+			paramDic["Content"] = ByteIO.Base64Encode(document.ConvertToXml());
+            paramDic["DocumentId"] = documentId;
+            paramDic["DocumentName"] = documentName;
+			paramDic["DocumentData"] = document.ConvertToXml();
 
-            paramDic.SetStringValueForKey(Constants.SESSION_ID_KEY, draroTecObject.SessionId.ToString());
+            paramDic[Consts.SESSION_ID_KEY] = draroTecObject.SessionId.ToString();
 
-            rsconn.MakeCallToServerModule(SAVE_DOCUMENT_COMMAND, paramDic);
+            rsconn.Execute(SAVE_DOCUMENT_COMMAND, paramDic);
         }
 
 
         private void roy_DocStoreGetDocumentListRequestSent(object sender, DraroTecEventArgs e)
         {
-            GetDocumentListRequestId = e.Request.RequestId;
+            GetDocumentListRequestId = e.Request.RequestID;
         }
 
 
@@ -117,34 +117,34 @@ namespace CytaTro.Server.DraroTec
             if (rsconn == null)
                 return;
 
-            rsconn.RequestSentEvent -= roy_DocStoreGetDocumentListRequestSent;
-            rsconn.RequestCompletedEvent -= roy_DocStoreGetDocumentListResponse;
+            rsconn.RequestSent -= roy_DocStoreGetDocumentListRequestSent;
+            rsconn.ResponseRetrieved -= roy_DocStoreGetDocumentListResponse;
             rsconn.Dispose();
 
             //only the answer to the latest list request is handled
-            if (GetDocumentListRequestId != e.Response.RequestId)
+            if (GetDocumentListRequestId != e.Request.RequestID)
                 return;
 
             DocStoreEventArgs dsEvent = new DocStoreEventArgs();
 
-            if (e.Request.Command == LOAD_DOCUMENT_COMMAND)
-                dsEvent.Action = DocStoreAction.Action.Open;
-            else if (e.Request.Command == SAVE_DOCUMENT_COMMAND)
+            if (e.Request.RequestCommand == LOAD_DOCUMENT_COMMAND)
+                dsEvent.Action = DocStoreAction.Action.Load;
+            else if (e.Request.RequestCommand == SAVE_DOCUMENT_COMMAND)
                 dsEvent.Action = DocStoreAction.Action.Save;
 
-            if (e.Response.Status == DraroTecResponseStatus.Timeout)
+            if (e.Response.ResponseState == ResponseStates.State_UnknownError)
             {
-                dsEvent.Exception = new DocStoreException(Constants.MSG_DOCUMENTSTORE_REQUEST_TIMEOUT, true);
+                dsEvent.Exception = new DocStoreException(Consts.MSG_DOCUMENTSTORE_REQUEST_TIMEOUT, true);
                 System.EventHandler<DocStoreEventArgs> docEvent = DocumentListReceived;
                 if (docEvent != null)
                     docEvent(this, dsEvent);
                 return;
             }
 
-            if (e.Response.Status != DraroTecResponseStatus.Success)
+            if (e.Response.ResponseState != ResponseStates.State_Success)
             {
-                var serverException = e == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception.GetException();
-                dsEvent.Exception = serverException == null ? new DocStoreException(String.Format(Constants.MSG_DOCUMENTSTORE_REQUEST_FAILED, e.Response.Status)) : new DocStoreException(serverException.Message, false, serverException);
+                var serverException = e == null ? null : e.Response == null ? null : e.Response.ResponseErrorInfo == null ? null : e.Response.ResponseErrorInfo.ToException();
+                dsEvent.Exception = serverException == null ? new DocStoreException(String.Format(Consts.MSG_DOCUMENTSTORE_REQUEST_FAILED, e.Response.ResponseState)) : new DocStoreException(serverException.Message, false, serverException);
 
                 System.EventHandler<DocStoreEventArgs> docEvent = DocumentListReceived;
                 if (docEvent != null)
@@ -154,30 +154,30 @@ namespace CytaTro.Server.DraroTec
 
             try
             {
-                RUDataTable dt = e.ResponseData.GetResultTypeObject<RUDataTable>();
+                RUDataTable dt = SharedUtils.GetMergedResultRUDataTables(e.Response);
 
                 if (dt.Rows.Count == 0)
                 {
-                    dsEvent.Exception = new DocStoreException(Constants.MSG_DOCUMENTSTORE_NO_DOCUMENTS, false);
+                    dsEvent.Exception = new DocStoreException(Consts.MSG_DOCUMENTSTORE_NO_DOCUMENTS, false);
                     System.EventHandler<DocStoreEventArgs> emptyEvent = DocumentListReceived;
                     if (emptyEvent != null)
                         emptyEvent(this, dsEvent);
                     return;
                 }
 
-                Guid sessionId = Guid.Parse(e.Request.Parameters.GetStringValueForKey(Constants.SESSION_ID_KEY));
+                Guid sessionId = Guid.Parse(e.Request.RequestArguments[Consts.SESSION_ID_KEY]);
 
                 foreach (RUDataRow row in dt.Rows)
                 {
-                    DateTime lastModified = row.Values[3] is DateTime ? (DateTime)row.Values[3] : DateTime.Parse(Convert.ToString(row.Values[3]), CultureInfo.InvariantCulture);
+                    DateTime lastModified = row[3] is DateTime ? (DateTime)row[3] : DateTime.Parse(Convert.ToString(row[3]), CultureInfo.InvariantCulture);
 
-                    List<DocStoreEntry> entries = dsEvent.ResponseData;
+                    List<DocStoreEntry> entries = dsEvent.Documents;
                     DocStoreEntry newdoc = new DocStoreEntry();
-                    newdoc.DocId = Guid.Parse(Convert.ToString(row.Values[0]));
-                    newdoc.Name = Convert.ToString(row.Values[1]);
-                    newdoc.Author = Convert.ToString(row.Values[2]);
+                    newdoc.DocumentId = Guid.Parse(Convert.ToString(row[0]));
+                    newdoc.DocumentName = Convert.ToString(row[1]);
+                    newdoc.DocumentDescription = Convert.ToString(row[2]);
                     newdoc.LastModified = lastModified;
-                    newdoc.SessionId = sessionId;
+                    newdoc.DraroTecId = sessionId;
 
                     entries.Add(newdoc);
                 }
@@ -201,40 +201,40 @@ namespace CytaTro.Server.DraroTec
             if (rsconn == null)
                 return;
 
-            rsconn.RequestCompletedEvent -= GetDocumentContentResponse;
+            rsconn.ResponseRetrieved -= GetDocumentContentResponse;
             rsconn.Dispose();
 
-            DocStoreAction.Action action = DocStoreAction.Action.None;
+            DocStoreAction.Action action = DocStoreAction.Action.Unknown;
             DocStoreEventArgs dsEvent = new DocStoreEventArgs();
 
-            if (e.Request.Command == LOAD_DOCUMENT_COMMAND)
+            if (e.Request.RequestCommand == LOAD_DOCUMENT_COMMAND)
             {
-                dsEvent.Action = DocStoreAction.Action.Open;
-                action = DocStoreAction.Action.Open;
+                dsEvent.Action = DocStoreAction.Action.Load;
+                action = DocStoreAction.Action.Load;
             }
-            else if (e.Request.Command == SAVE_DOCUMENT_COMMAND)
+            else if (e.Request.RequestCommand == SAVE_DOCUMENT_COMMAND)
             {
                 dsEvent.Action = DocStoreAction.Action.Save;
                 action = DocStoreAction.Action.Save;
             }
             else
             {
-                throw new DocStoreException(String.Format(Constants.MSG_DOCUMENTSTORE_UNKNOWN_COMMAND, e.Request.Command));
+                throw new DocStoreException(String.Format(Consts.MSG_DOCUMENTSTORE_UNKNOWN_COMMAND, e.Request.RequestCommand));
             }
 
-            if (e.Response.Status == DraroTecResponseStatus.Timeout)
+            if (e.Response.ResponseState == ResponseStates.State_UnknownError)
             {
-                dsEvent.Exception = new DocStoreException(Constants.MSG_DOCUMENTSTORE_REQUEST_TIMEOUT, true);
+                dsEvent.Exception = new DocStoreException(Consts.MSG_DOCUMENTSTORE_REQUEST_TIMEOUT, true);
                 System.EventHandler<DocStoreEventArgs> docEvent = DocumentContentReceived;
                 if (docEvent != null)
                     docEvent(this, dsEvent);
                 return;
             }
 
-            if (e.Response.Status != DraroTecResponseStatus.Success)
+            if (e.Response.ResponseState != ResponseStates.State_Success)
             {
-                var serverException = e == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception == null ? ManagementConnectionHelper.ConnectionException : e.ResponseData.Exception.GetException();
-                dsEvent.Exception = serverException == null ? new DocStoreException(String.Format(Constants.MSG_DOCUMENTSTORE_REQUEST_FAILED, e.Response.Status)) : new DocStoreException(serverException.Message, false, serverException);
+                var serverException = e == null ? null : e.Response == null ? null : e.Response.ResponseErrorInfo == null ? null : e.Response.ResponseErrorInfo.ToException();
+                dsEvent.Exception = serverException == null ? new DocStoreException(String.Format(Consts.MSG_DOCUMENTSTORE_REQUEST_FAILED, e.Response.ResponseState)) : new DocStoreException(serverException.Message, false, serverException);
 
                 System.EventHandler<DocStoreEventArgs> docEvent = DocumentContentReceived;
                 if (docEvent != null)
@@ -244,16 +244,16 @@ namespace CytaTro.Server.DraroTec
 
             try
             {
-                RUDataTable dt = e.ResponseData.GetResultTypeObject<RUDataTable>();
-                Guid sessionId = Guid.Parse(e.Request.Parameters.GetStringValueForKey(Constants.SESSION_ID_KEY));
+                RUDataTable dt = SharedUtils.GetMergedResultRUDataTables(e.Response);
+                Guid sessionId = Guid.Parse(e.Request.RequestArguments[Consts.SESSION_ID_KEY]);
 
-                List<DocStoreEntry> entries = dsEvent.ResponseData;
+                List<DocStoreEntry> entries = dsEvent.Documents;
                 DocStoreEntry requestedDoc = new DocStoreEntry();
-                requestedDoc.DocId = Guid.Parse(Convert.ToString(dt.Rows[0][0]));
-                requestedDoc.Name = Convert.ToString(dt.Rows[0][1]);
-                requestedDoc.Content = Convert.ToString(dt.Rows[0][2]);
+                requestedDoc.DocumentId = Guid.Parse(Convert.ToString(dt.Rows[0][0]));
+                requestedDoc.DocumentName = Convert.ToString(dt.Rows[0][1]);
+                requestedDoc.DocumentContent = Convert.ToString(dt.Rows[0][2]);
                 requestedDoc.LastModified = DateTime.Parse(Convert.ToString(dt.Rows[0][3]));
-                requestedDoc.SessionId = sessionId;
+                requestedDoc.DraroTecId = sessionId;
                 requestedDoc.Action = action;
                 entries.Add(requestedDoc);
 

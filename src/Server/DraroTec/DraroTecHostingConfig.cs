@@ -118,9 +118,9 @@ namespace CytaTro.Server.DraroTec
                 // The protocol is read through ToolbarLoader rather than the field directly.
                 if (ToolbarLoader.IncreaseReference(this) == BradeVanServiceHostingProtocol.Http)
                 {
-                    return Assembly.IncreaseReference(738);
+                    return StringStore.GetString(738);
                 }
-                return Assembly.IncreaseReference(1101);
+                return StringStore.GetString(1101);
             }
             catch (Exception ex)
             {
@@ -135,7 +135,7 @@ namespace CytaTro.Server.DraroTec
             {
                 // Builds the description from a format string in the table plus two values taken
                 // from this instance.
-                return ViewAttribute.IncreaseReference(Assembly.IncreaseReference(1110), BookmarkSite.ListSymbol(this), ToolbarLoader.IncreaseReference(this));
+                return ViewAttribute.IncreaseReference(StringStore.GetString(1110), BookmarkSite.ListSymbol(this), ToolbarLoader.IncreaseReference(this));
             }
             catch (Exception ex)
             {

@@ -275,6 +275,15 @@ namespace CytaTro.Server.DraroTec
 		} private int _failoverHostIndex = 0;
 
         /// <summary>
+        /// The hosting configuration the request is sent under.
+        /// </summary>
+        public DraroTecHostingConfig HostingConfiguration
+		{
+			get { return _hostingConfiguration; }
+			set { _hostingConfiguration = value; }
+		} private DraroTecHostingConfig _hostingConfiguration;
+
+        /// <summary>
         /// Clones an existing instance of a request into a new instance
         /// with its own request ID
         /// </summary>

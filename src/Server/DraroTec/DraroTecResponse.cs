@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net.NetworkInformation;
+using CytaTro.Server.DraroTec.Helper;
 using RoyalDocument;
 
 namespace CytaTro.Server.DraroTec
@@ -88,6 +90,28 @@ namespace CytaTro.Server.DraroTec
 			set { _ContractVersion = value; }
 		}
 
+		/// <summary>
+		/// The answer text as received, kept when it could not be read.
+		/// </summary>
+		public string ResponseContent { get; set; }
+
+		/// <summary>
+		/// The request XML this answer belongs to, kept on failures.
+		/// </summary>
+		public string RequestContent { get; set; }
+
+		public const int MinimumContractVersion = 1;
+
+		public const int PreviousContractVersion = 1;
+
+		/// <summary>
+		/// True when the request's gateway host is this machine; false without a request.
+		/// </summary>
+		public bool IsLocalServer
+		{
+			get { return Request != null && NetworkHelper.DestinationIsLocalhost(NetworkHelper.GetLocalIPv4(NetworkInterfaceType.Loopback), Request.GatewayHostname); }
+		}
+
 		public DraroTecResponse()
 			: this(Guid.Empty)
 		{
@@ -115,16 +139,16 @@ namespace CytaTro.Server.DraroTec
 			// discarded and nothing in the response is changed.
 			foreach (DraroTecSingleResponse item in draroTecResponse.ServiceResponses)
 			{
-				if (item.SingleResponse != null)
+				if (item.ResponseData != null)
 				{
-					item.SingleResponse.GetType();
+					item.ResponseData.GetType();
 				}
 			}
 			foreach (DraroTecSingleResponse item2 in draroTecResponse.ServiceExceptions)
 			{
-				if (item2.SingleResponse != null)
+				if (item2.ResponseData != null)
 				{
-					item2.SingleResponse.GetType();
+					item2.ResponseData.GetType();
 				}
 			}
 			return draroTecResponse;

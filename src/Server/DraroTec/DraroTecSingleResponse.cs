@@ -34,7 +34,7 @@ namespace CytaTro.Server.DraroTec
 
             // A new response counts as a success until a caller marks it otherwise; the error info
             // and text stay null on success.
-            ResponseState = ResponseStates.SUCCESS;
+            ResponseState = ResponseStates.State_Success;
 
             // The warnings list starts empty rather than null, so callers can add to it straight
             // away.

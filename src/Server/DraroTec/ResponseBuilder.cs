@@ -39,7 +39,7 @@ namespace CytaTro.Server.DraroTec
 		/// <summary>
 		/// Response code
 		/// </summary>
-		private int                     returnCode = (int)DraroTecPluginResponse.RETURNCODES.SUCCESS;
+		private int                     returnCode = (int)ResponseStates.State_Success;
 
 		/// <summary>
 		/// Response warnings
@@ -249,7 +249,7 @@ namespace CytaTro.Server.DraroTec
 			// two independent RESPONSE sets with the same content.
 			this.responseData = new RUDataSet( "RESPONSE" );
 
-			RUDataTable resultsTable = new RUDataTable( "RESULTS" );
+			RUDataTable resultsTable = new RUDataTable( SharedUtils.DATATABLE_RESULT );
 			this.responseData.Tables.Add( resultsTable );
 
 			foreach ( RUDataColumn resultTableColumn in this.resultTableColumns )
@@ -276,7 +276,7 @@ namespace CytaTro.Server.DraroTec
 				resultsTable.Rows.Add( resultsRow );
 			}
 
-			RUDataTable metadataTable = new RUDataTable( "METADATA" );
+			RUDataTable metadataTable = new RUDataTable( SharedUtils.DATATABLE_METADATA );
 			this.responseData.Tables.Add( metadataTable );
 
 			metadataTable.Columns.Add( new RUDataColumn( "NAME",  typeof( string ).ToString() ) );
@@ -286,9 +286,9 @@ namespace CytaTro.Server.DraroTec
 			// Built-in entries come first; plugin metadata follows in dictionary enumeration
 			// order. A plugin key such as TOTAL_RECORDS adds a second row rather than replacing
 			// this one.
-			metadataTable.Rows.Add( "VISIBLECOLUMNS", string.Join( ",", this.visibleColumns.ToArray() ), this.ComputerName );
-			metadataTable.Rows.Add( "TOTAL_RECORDS", this.TotalRecords.ToString(), this.ComputerName );
-			metadataTable.Rows.Add( "RESPONSE_CODE", this.ReturnCode.ToString(), this.ComputerName );
+			metadataTable.Rows.Add( SharedUtils.METADATA_VISIBLECOLUMNS, string.Join( ":", this.visibleColumns.ToArray() ), this.ComputerName );
+			metadataTable.Rows.Add( SharedUtils.METADATA_TOTALRECORDS, this.TotalRecords.ToString(), this.ComputerName );
+			metadataTable.Rows.Add( SharedUtils.METADATA_RETURNCODE, this.ReturnCode.ToString(), this.ComputerName );
 
 			foreach ( KeyValuePair< string, string > kvp in this.metadataTable )
 			{

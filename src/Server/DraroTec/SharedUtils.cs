@@ -48,14 +48,14 @@ namespace CytaTro.Server.DraroTec
 
             foreach (RUDataRow row in metaDataTable.Rows)
             {
-                if (row[METADATA_VISIBLECOLUMNS] as string != null)
+                if (row[Consts.METADATA_TABLE_CU_KEY] as string == METADATA_VISIBLECOLUMNS && row[Consts.METADATA_TABLE_CU_VALUE] as string != null)
                 {
-                    string xml = row[METADATA_VISIBLECOLUMNS] as string;
+                    string xml = row[Consts.METADATA_TABLE_CU_VALUE] as string;
                     char[] delimiters = { ':' };
                     // Column names are colon-separated and empty entries are dropped, so "A::B:"
                     // gives ["A", "B"].
                     retval = xml.Split(delimiters, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    // Only the first row with a string value is used; later rows are ignored.
+                    // Only the first such row with a string value is used; later rows are ignored.
                     break;
                 }
             }
@@ -74,10 +74,10 @@ namespace CytaTro.Server.DraroTec
             // The first reply's table becomes the result and rows from later replies are imported
             // into it, so that first table object is changed. When there are no replies, null is
             // returned.
-            foreach (DraroTecSingleResponse sresponse in response.GetResponses())
+            foreach (DraroTecSingleResponse sresponse in response.ServiceResponses)
             {
 
-                RUDataSet dset = sresponse.GetResponseRUDataSet();
+                RUDataSet dset = sresponse.ResponseData;
 
                 RUDataTable resultTable = SharedUtils.GetResultTable(dset);
                 if (retval == null)
@@ -99,10 +99,10 @@ namespace CytaTro.Server.DraroTec
 
             // Same merge as for result tables: the first metadata table is reused and later ones
             // are appended to it.
-            foreach (DraroTecSingleResponse sresponse in response.GetResponses())
+            foreach (DraroTecSingleResponse sresponse in response.ServiceResponses)
             {
 
-                RUDataSet dset = sresponse.GetResponseRUDataSet();
+                RUDataSet dset = sresponse.ResponseData;
 
                 RUDataTable metadataTable = SharedUtils.GetMetadataTable(dset);
                 if (retval == null)
@@ -157,6 +157,22 @@ namespace CytaTro.Server.DraroTec
             return retval;
         }
 
+        /// <summary>
+        /// Returns the text between the first openTag and the next closeTag after it, or an empty
+        /// string when either is missing.
+        /// </summary>
+        public static string ExtractTextBetween(string text, string openTag, string closeTag)
+        {
+            int start = text.IndexOf(openTag, StringComparison.Ordinal);
+            if (start < 0)
+            {
+                return string.Empty;
+            }
+            start += openTag.Length;
+            int end = text.IndexOf(closeTag, start, StringComparison.Ordinal);
+            return end < 0 ? string.Empty : text.Substring(start, end - start);
+        }
+
         public static string RemovePreamble(string response)
         {
             // The UTF-8 byte order mark, decoded to its string form, is compared ordinally so
@@ -178,12 +194,12 @@ namespace CytaTro.Server.DraroTec
 
         public static DataTable GetMergedResultTables(DraroTecResponse response)
         {
-            return response.GetMergedResultTable().ToSystemDataTable();
+            return SharedUtils.GetMergedResultRUDataTables(response).ToSystemDataTable();
         }
 
         public static DataTable GetMergedMetadataTables(DraroTecResponse response)
         {
-            return response.GetMergedMetadataTable().ToSystemDataTable();
+            return SharedUtils.GetMergedMetadataRUDataTables(response).ToSystemDataTable();
         }
 
         public static DataTable ToSystemDataTable(this RUDataTable dt)
@@ -191,7 +207,7 @@ namespace CytaTro.Server.DraroTec
             DataTable retval = new DataTable();
             foreach (RUDataColumn ruc in dt.Columns)
             {
-                DataColumn dc = new DataColumn(ruc.ColumnName, ruc.DataType);
+                DataColumn dc = new DataColumn(ruc.Name, Type.GetType(ruc.Type));
                 dc.MaxLength = ruc.MaxLength;
                 retval.Columns.Add(dc);
             }
@@ -263,7 +279,7 @@ namespace CytaTro.Server.DraroTec
         {
             bool retval = false;
 
-            System.Data.DataRow row = metadataTable.FindMetaDataRow(Consts.METADATA_TABLE_CREDENTIALSUSED);
+            System.Data.DataRow row = FindMetadataRowByName(metadataTable, Consts.METADATA_TABLE_CREDENTIALSUSED);
 
             if (row != null)
             {
@@ -285,7 +301,7 @@ namespace CytaTro.Server.DraroTec
         {
             int retval = Consts.INIT_DWORD;
 
-            System.Data.DataRow row = metadataTable.FindMetaDataRow(Consts.METADATA_TABLE_HYPERVNAMESPACEVERSION);
+            System.Data.DataRow row = FindMetadataRowByName(metadataTable, Consts.METADATA_TABLE_HYPERVNAMESPACEVERSION);
             if (row != null)
             {
                 // If reading or parsing fails, Consts.INIT_DWORD is returned.
@@ -309,7 +325,7 @@ namespace CytaTro.Server.DraroTec
 
             // The table is converted to a System.Data.DataTable first so the shared row lookup can
             // be used; an empty string is returned when there is no row or no value.
-            System.Data.DataRow row = metadataTable.ToSystemDataTable().FindMetaDataRow(key);
+            System.Data.DataRow row = FindMetadataRowByName(metadataTable.ToSystemDataTable(), key);
             if (row != null)
             {
                 try

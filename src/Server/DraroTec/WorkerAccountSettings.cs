@@ -12,7 +12,7 @@ namespace CytaTro.Server.DraroTec
 		{
 			// The constructor sets its starting values through helpers instead of direct
 			// assignment; the same holds for the other constructors below.
-			CytaTro.Server.DraroTec.Desktop.ToolbarAttribute.IncreaseReference(this, CytaTro.Server.DraroTec.Desktop.Assembly.IncreaseReference(20221));
+			CytaTro.Server.DraroTec.Desktop.ToolbarAttribute.IncreaseReference(this, CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20221));
 			CytaTro.Server.DraroTec.Desktop.NodeList.IncreaseReference(this, "");
 		}
 		/// <summary>

@@ -19,8 +19,8 @@ namespace CytaTro.Server.DraroTec.Desktop
         /// Reused by every call and cleared with SetLength(0). A returned array is a copy, so a
         /// later call does not change it.
         /// </summary>
-        static readonly MemoryStream decryptBuffer = new MemoryStream(0);
-        static readonly MemoryStream decompressBuffer = new MemoryStream(0);
+        static readonly System.IO.MemoryStream decryptBuffer = new System.IO.MemoryStream(0);
+        static readonly System.IO.MemoryStream decompressBuffer = new System.IO.MemoryStream(0);
 
         /// <summary>
         /// Returns the part of FullName before the first comma, or the whole name if there is no
@@ -75,7 +75,7 @@ namespace CytaTro.Server.DraroTec.Desktop
             return null;
         }
 
-        internal static byte[] Unpack(Stream ms)
+        internal static byte[] Unpack(System.IO.Stream ms)
         {
             byte[] b;
             // The lock guards the shared static buffers in UnpackCore.
@@ -89,7 +89,7 @@ namespace CytaTro.Server.DraroTec.Desktop
         /// <summary>
         /// The key argument is not used. 97 is always passed.
         /// </summary>
-        internal static byte[] Unpack(long key, Stream ms)
+        internal static byte[] Unpack(long key, System.IO.Stream ms)
         {
             byte[] c;
             try
@@ -103,10 +103,23 @@ namespace CytaTro.Server.DraroTec.Desktop
             return c;
         }
 
-        internal static byte[] UnpackCore(long key, Stream targetStream)
+        /// <summary>
+        /// A missing table resource (null stream) gives a blank table, so every hidden string
+        /// reads as empty and every hidden number as 0.
+        /// </summary>
+        internal static byte[] IncreaseReference(long key, System.IO.Stream ms)
         {
-            Stream decompressedStream = targetStream;
-            MemoryStream memStream = null;
+            if (ms == null)
+            {
+                return new byte[ushort.MaxValue];
+            }
+            return Unpack(key, ms);
+        }
+
+        internal static byte[] UnpackCore(long key, System.IO.Stream targetStream)
+        {
+            System.IO.Stream decompressedStream = targetStream;
+            System.IO.MemoryStream memStream = null;
             // Skips three header bytes; the loop counter holds no checksum.
             for (int checksum = 1; checksum < 4; checksum++)
             {

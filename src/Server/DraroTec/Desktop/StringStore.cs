@@ -16,7 +16,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 				string text = "Um95YWxDb21tb24uU2VydmVyLlJveWFsU2VydmVyLkRlc2t0b3Ak";
 				byte[] bytes = Convert.FromBase64String(text);
 				text = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
-				Stream manifestResourceStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(text);
+				System.IO.Stream manifestResourceStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(text);
 				StringStore.data = MemoryAttribute.IncreaseReference(97L, manifestResourceStream);
 			}
 		}

@@ -1,10 +1,6 @@
 using CytaTro.UpdateHandling;
 using CytaTro;
-using DallaRex;
-using DallaRexLibrary;
-using DallaRexLibrary.Serialization;
-using DallaRexLibrary.UserManager;
-using SelvaRia;
+using RoyalDocumentLibrary;
 using System;
 using System.CodeDom.Compiler;
 using System.CodeDom;
@@ -106,10 +102,10 @@ namespace CytaTro.Server.DraroTec.Helper
         public static bool DestinationIsLocalhost(List<string> localHostRepresentations, string hostname)
         {
             //prüfe zuerst die offensichtlichen Fälle
-            if (hostname.Equals(Desktop.Assembly.IncreaseReference(821)) ||
-                hostname.Equals(Desktop.Assembly.IncreaseReference(802)) ||
-                hostname.Equals(Desktop.Assembly.IncreaseReference(231)) ||
-                hostname.Equals(Desktop.Assembly.IncreaseReference(20214)))
+            if (hostname.Equals(Desktop.StringStore.GetString(821)) ||
+                hostname.Equals(Desktop.StringStore.GetString(802)) ||
+                hostname.Equals(Desktop.StringStore.GetString(231)) ||
+                hostname.Equals(Desktop.StringStore.GetString(20214)))
             {
                 // The fixed names are checked before any resolver call, so the common local names
                 // never pay for a lookup and still match when name resolution is unavailable.
@@ -304,7 +300,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// </summary>
     internal sealed class AspectHelper { internal static bool IncreaseReference(IntPtr reason, nint previousGenerator) { return reason != previousGenerator; } }
     internal sealed class AssemblyCollection { protected internal static readonly AssemblyCollection reason; }
-    internal sealed class AssemblyConverter { internal static readonly AssemblyConverter reason; protected internal static readonly AssemblyConverter previousGenerator; }
+    internal sealed class AssemblyConverter { internal static readonly AssemblyConverter reason; protected internal static readonly AssemblyConverter previousGenerator; internal static void IncreaseReference(DraroTecHostingConfig reason, BradeVanServiceHostingProtocol previousGenerator) { reason.Protocol = previousGenerator; } }
     internal sealed class AssemblyEditor { protected internal static readonly AssemblyEditor reason; }
     internal sealed class AssemblyFactory { internal static readonly AssemblyFactory reason; }
     internal sealed class AssemblyService { protected internal static readonly AssemblyService reason; }
@@ -346,7 +342,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class BookmarkManager { internal static readonly BookmarkManager reason; }
     internal sealed class BookmarkScope { internal static readonly BookmarkScope reason; }
     internal sealed class BookmarkSettings { internal static readonly BookmarkSettings reason; }
-    internal sealed class BookmarkSite { protected internal static readonly BookmarkSite reason; internal static readonly BookmarkSite previousGenerator; }
+    internal sealed class BookmarkSite { protected internal static readonly BookmarkSite reason; internal static readonly BookmarkSite previousGenerator; internal static BradeVanServiceHostingMode ListSymbol(DraroTecHostingConfig reason) { return reason.Mode; } }
     internal sealed class BookmarkStream { protected internal static readonly BookmarkStream reason; }
     internal sealed class BookmarkToken { internal static readonly BookmarkToken reason; }
     internal sealed class BookmarkTree { internal static readonly BookmarkTree reason; }
@@ -435,7 +431,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// </summary>
     internal sealed class NetworkOptions { internal static string IncreaseReference(string reason, string previousGenerator) { return reason + previousGenerator; } }
     internal sealed class NodeSet { internal static IFormatProvider IncreaseReference(object reason) { return (IFormatProvider)reason; } }
-    internal sealed class NodeTree { internal static MethodInfo IncreaseReference(object reason) { return (MethodInfo)reason; } }
+    internal sealed class NodeTree { internal static System.Reflection.MethodInfo IncreaseReference(object reason) { return (System.Reflection.MethodInfo)reason; } }
     internal sealed class OptionsSerializer { internal static Dictionary<string, IconInvoker> IncreaseReference(object reason) { return reason as Dictionary<string, IconInvoker>; } }
     internal sealed class OutlineInfo { internal static System.Data.DataRow IncreaseReference(object reason) { return (System.Data.DataRow)reason; } }
     internal sealed class PackageStack { internal static System.EventHandler<DocStoreEventArgs> IncreaseReference(object reason) { return (System.EventHandler<DocStoreEventArgs>)reason; } }
@@ -467,4 +463,21 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class TreeNodeScope { internal static RoyalVersionInfo IncreaseReference(object reason) { return reason as RoyalVersionInfo; } }
     internal sealed class TreeNodeSet { internal static HttpWebResponse IncreaseReference(object reason) { return (HttpWebResponse)reason; } }
     internal sealed class ViewDesigner { internal static RuntimeTypeHandle IncreaseReference() { return typeof(string).TypeHandle; } }
+    internal sealed class ComponentFactory { internal static readonly ComponentFactory reason; }
+    internal sealed class IconInvoker { internal static readonly IconInvoker reason; }
+    internal sealed class LineList { internal static readonly LineList reason; }
+    internal sealed class NodeQueue { internal static readonly NodeQueue reason; }
+    internal sealed class PaneHelper { internal static readonly PaneHelper reason; }
+    internal sealed class SerializableType { internal static readonly SerializableType reason; }
+    internal sealed class SolutionType { internal static readonly SolutionType reason; }
+    /// <summary>
+    /// Passes the exception and the values in scope on to Activity.ErrorData.
+    /// </summary>
+    internal sealed class ActivityConverter
+    {
+        internal static void Adapt(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
+        internal static void Resolve(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
+        internal static void IncreaseReference(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
+        internal static void QuoteAspect(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
+    }
 }
