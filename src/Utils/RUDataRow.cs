@@ -67,7 +67,7 @@ namespace CytaTro.Utils
         {
             RUDataRow row = new RUDataRow();
             row.ItemArray = values;
-            Add(row);
+            base.Add(row);
             return row;
         }
 
