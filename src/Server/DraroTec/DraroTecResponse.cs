@@ -23,6 +23,8 @@ namespace CytaTro.Server.DraroTec
 		private BradeVanLicenseInformation _LicenseInformation;
 		private string _ServerVersion;
 		private int _ContractVersion;
+		private string _ResponseContent;
+		private string _RequestContent;
 
 		public Guid RequestID
 		{
@@ -93,12 +95,20 @@ namespace CytaTro.Server.DraroTec
 		/// <summary>
 		/// The answer text as received, kept when it could not be read.
 		/// </summary>
-		public string ResponseContent { get; set; }
+		public string ResponseContent
+		{
+			get { return _ResponseContent; }
+			set { _ResponseContent = value; }
+		}
 
 		/// <summary>
 		/// The request XML this answer belongs to, kept on failures.
 		/// </summary>
-		public string RequestContent { get; set; }
+		public string RequestContent
+		{
+			get { return _RequestContent; }
+			set { _RequestContent = value; }
+		}
 
 		public const int MinimumContractVersion = 1;
 
