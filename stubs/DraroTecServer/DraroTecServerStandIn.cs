@@ -3,6 +3,7 @@
 // DraroTecResponse and ResponseBuilder: the document-store module keeps the documents it is
 // sent; any other module or command gets a result table of the request's arguments.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -13,7 +14,10 @@ namespace DraroTecServer
 {
     public class DraroTecServerStandIn : IDisposable
     {
+        private const string DocumentModule = "DraroTec.ManagementEndpoint.Module.RoyalDocumentStore";
+
         private readonly HttpListener listener = new HttpListener();
+        private readonly Dictionary<Guid, StoredDocument> documents = new Dictionary<Guid, StoredDocument>();
         private readonly string serverVersion;
         private readonly string licenseHashes;
 
@@ -101,6 +105,14 @@ namespace DraroTecServer
         {
             ResponseBuilder builder = new ResponseBuilder();
             builder.ComputerName = Environment.MachineName;
+            if (request.ManagementModuleID == DocumentModule && Array.IndexOf(new[] { "GetDocumentList", "LoadDocument", "SaveDocument" }, request.RequestCommand) >= 0)
+            {
+                lock (documents)
+                {
+                    DocumentStore(request, builder);
+                }
+                return builder;
+            }
             builder.AddResultTableColumn("Name", "Name", typeof(string));
             builder.AddResultTableColumn("Value", "Value", typeof(string));
             foreach (var argument in request.RequestArguments)
@@ -109,6 +121,56 @@ namespace DraroTecServer
             }
             builder.TotalRecords = request.RequestArguments.Count;
             return builder;
+        }
+
+        private sealed class StoredDocument
+        {
+            public string Name, Author, Content;
+            public DateTime LastModified;
+        }
+
+        /// <summary>
+        /// Documents are kept under their id. The list answers
+        /// (DocumentId, Name, Author, LastModified) rows; load and save answer one
+        /// (DocumentId, Name, Content, LastModified) row. The session id is answered as metadata.
+        /// </summary>
+        private void DocumentStore(DraroTecRequest request, ResponseBuilder builder)
+        {
+            SerializableDictionary<string, string> arguments = request.RequestArguments;
+            string session;
+            arguments.TryGetValue(CytaTro.Utils.Consts.SESSION_ID_KEY, out session);
+            builder.AddMetadataTableRow(CytaTro.Utils.Consts.SESSION_ID_KEY, session);
+            builder.AddResultTableColumn("DocumentId", "DocumentId", typeof(string));
+            builder.AddResultTableColumn("Name", "Name", typeof(string));
+            string third = request.RequestCommand == "GetDocumentList" ? "Author" : "Content";
+            builder.AddResultTableColumn(third, third, typeof(string));
+            builder.AddResultTableColumn("LastModified", "LastModified", typeof(DateTime));
+
+            if (request.RequestCommand == "GetDocumentList")
+            {
+                foreach (KeyValuePair<Guid, StoredDocument> document in documents)
+                {
+                    builder.AddResultTableRow(document.Key.ToString(), document.Value.Name, document.Value.Author, document.Value.LastModified);
+                }
+                return;
+            }
+
+            string idText;
+            Guid id;
+            arguments.TryGetValue("DocumentId", out idText);
+            if (!Guid.TryParse(idText, out id))
+            {
+                id = Guid.NewGuid();
+            }
+            if (request.RequestCommand == "SaveDocument")
+            {
+                documents[id] = new StoredDocument { Name = arguments["DocumentName"], Author = request.RequestUsername, Content = arguments["Content"], LastModified = DateTime.UtcNow };
+            }
+            StoredDocument stored;
+            if (documents.TryGetValue(id, out stored))
+            {
+                builder.AddResultTableRow(id.ToString(), stored.Name, stored.Content, stored.LastModified);
+            }
         }
     }
 }
