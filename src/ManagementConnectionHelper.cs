@@ -213,7 +213,7 @@ namespace CytaTro
                     DraroTecRequest request = new DraroTecRequest();
                     request.GatewayHostname = EndpointHost;
                     // The endpoint host text also serves as the failover list. CreateRequest
-                    // splits it on ';' and then replaces ServerHost with a single entry.
+                    // splits it on ';' and then replaces GatewayHostname with a single entry.
                     request.FailoverHosts = EndpointHost;
                     request.ManagementModuleID = ModuleID;
                     request.RequestUsername = RequestUserName;
@@ -721,8 +721,8 @@ namespace CytaTro
             private void OnResponseRetrieved(object sender, DraroTecEventArgs args)
             {
                 // Changes are applied only when an UpdateManager was supplied, the response
-                // carries at least one single response, and the event args hold a non-empty change
-                // log. They are applied against the host that actually answered.
+                // carries at least one single response, and the response holds a non-empty server
+                // version. They are applied against the host that actually answered.
                 if (updateManager != null)
                 {
                     DraroTecResponse response = args.Response;
@@ -919,7 +919,7 @@ namespace CytaTro
                         break;
 
                     default:
-                        // Status is read without a null check here, unlike in the AccessDenied
+                        // ResponseErrorInfo is read without a null check here, unlike in the MFA
                         // case and in the fallback below.
                         details = string.Concat("", args.Response.ResponseErrorText, "",
                             args.Response.ResponseErrorInfo.OriginalExceptionTypeName.ToString());
