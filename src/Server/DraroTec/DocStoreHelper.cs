@@ -31,14 +31,14 @@ namespace CytaTro.Server.DraroTec
 
         /// <summary>
         /// An event that is fired when the document list is returned from the endpoint. 
-        /// Use the DocStoreEventArgs.ResponseData list to access the DocStoreEntry objects 
+        /// Use the DocStoreEventArgs.Documents list to access the DocStoreEntry objects 
         /// that are available from the endpoint. 
         /// </summary>
         public event EventHandler<DocStoreEventArgs> DocumentListReceived;
 
         /// <summary>
         /// An event that is fired when the endpoint answers a load or save request. 
-        /// The returned document entry will appear in the DocStoreEventArgs.ResponseData list.
+        /// The returned document entry will appear in the DocStoreEventArgs.Documents list.
         /// </summary>
         public event EventHandler<DocStoreEventArgs> DocumentContentReceived;
 
