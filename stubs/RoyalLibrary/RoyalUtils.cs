@@ -27,12 +27,13 @@ namespace RoyalUtils
         }
 
         /// <summary>
-        /// Encrypts the text with AES under a key derived from key and salt; the IV leads the
-        /// Base64 output. The flag is accepted for the callers' signature and not used here.
+        /// Encrypts the text with AES under a key derived from key and salt (behind an eight-byte
+        /// prefix, so the empty salt the library passes is long enough); the IV leads the Base64
+        /// output. The flag is accepted for the callers' signature and not used here.
         /// </summary>
         public static string Encrypt(string key, string text, bool flag, string salt)
         {
-            byte[] saltBytes = Encoding.UTF8.GetBytes("CytaTro" + salt);
+            byte[] saltBytes = Encoding.UTF8.GetBytes("CytaTro:" + salt);
             using (Rfc2898DeriveBytes derived = new Rfc2898DeriveBytes(key, saltBytes, 1000))
             using (Aes aes = Aes.Create())
             {

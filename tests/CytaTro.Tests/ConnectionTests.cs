@@ -11,9 +11,9 @@ namespace CytaTro.Tests
 {
     public class ConnectionTests
     {
-        private static ManagementConnectionHelper Helper(string hosts, int port, UpdateManager updates = null)
+        private static ManagementConnectionHelper Helper(string hosts, int port, UpdateManager updates = null, CredentialInfo credentials = null)
         {
-            return new ManagementConnectionHelper("Module.Echo", null, updates) { EndpointHost = hosts, EndpointPort = port, EndpointProtocol = BradeVanServiceHostingProtocol.Http };
+            return new ManagementConnectionHelper("Module.Echo", credentials, updates) { EndpointHost = hosts, EndpointPort = port, EndpointProtocol = BradeVanServiceHostingProtocol.Http };
         }
 
         private static SerializableDictionary<string, string> Arguments()
@@ -31,13 +31,16 @@ namespace CytaTro.Tests
         {
             using (StandIn server = new StandIn("2.5.0.0"))
             {
-                ManagementConnectionHelper helper = Helper("127.0.0.1", server.Port);
+                ManagementConnectionHelper helper = Helper("127.0.0.1", server.Port, credentials: new CredentialInfo { UserName = "ops", Password = "pw" });
                 int sent = 0;
                 helper.RequestSent += (sender, e) => Interlocked.Increment(ref sent);
 
                 DraroTecEventArgs answer = StandIn.Await(helper, () => helper.Execute("Echo", Arguments(), trackRunningServerCall: true));
 
                 Assert.Equal(1, sent);
+                Assert.NotEqual("ops", answer.Request.DestinationUsername);
+                Assert.NotEqual("pw", answer.Request.DestinationPassword);
+                Assert.False(string.IsNullOrEmpty(answer.Request.DestinationUsername) || string.IsNullOrEmpty(answer.Request.DestinationPassword));
                 Assert.Equal(ResponseStates.State_Success, answer.Response.ResponseState);
                 Assert.Equal(answer.Request.RequestID, answer.Response.RequestID);
                 Assert.Equal("2.5.0.0", answer.Response.ServerVersion);
