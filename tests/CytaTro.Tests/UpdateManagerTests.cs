@@ -128,7 +128,10 @@ namespace CytaTro.Tests
             updates.StartUpdateDownload(new RoyalVersionInfo { DownloadURL = url + "Setup.exe" });
 
             Assert.True(completed.Wait(TimeSpan.FromSeconds(30)), "download not completed");
-            Assert.Equal(new[] { "started", "progress", "completed" }, events.Distinct());
+            // Started is raised on this thread, the others on the download's: only their own order holds.
+            Assert.Contains("started", events);
+            Assert.Contains("progress", events);
+            Assert.Equal("completed", events.Last(e => e != "started"));
             Assert.Equal(Path.Combine(temp, "Setup.exe"), updates.CurrentDownloadedFile);
             Assert.Equal(installer, File.ReadAllBytes(updates.CurrentDownloadedFile));
             updates.CancelUpdateDownload();
