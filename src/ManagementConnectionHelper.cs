@@ -753,12 +753,13 @@ namespace CytaTro
                     // through and is reported as the final response.
                     if (args.Request.FailoverHostIndex + 1 < stringseparator.Length)
                     {
-                        // The proxy that failed is detached here so that a late event from it
-                        // cannot reach this helper again. It is not closed on this path.
+                        // The proxy that failed is detached and closed here so that a late event
+                        // from it cannot reach this helper again.
                         BradeVanService failoverProxy = (BradeVanService)sender;
                         failoverProxy.RequestSent -= OnRequestSent;
                         failoverProxy.ResponseRetrieved -= OnResponseRetrieved;
                         failoverProxy.ExecuteLocally -= OnExecuteLocally;
+                        failoverProxy.Dispose();
 
                         EventHandler<DraroTecEventArgs> failoverTriggered = FailoverTriggered;
                         if (failoverTriggered != null)
@@ -919,10 +920,9 @@ namespace CytaTro
                         break;
 
                     default:
-                        // ResponseErrorInfo is read without a null check here, unlike in the MFA
-                        // case and in the fallback below.
+                        // A response without ResponseErrorInfo gives no exception type name.
                         details = string.Concat("", args.Response.ResponseErrorText, "",
-                            args.Response.ResponseErrorInfo.OriginalExceptionTypeName.ToString());
+                            args.Response.ResponseErrorInfo == null ? string.Empty : args.Response.ResponseErrorInfo.OriginalExceptionTypeName);
                         resolveHelp = string.Empty;
                         break;
                 }

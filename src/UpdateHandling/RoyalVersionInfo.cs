@@ -70,14 +70,15 @@ namespace CytaTro.UpdateHandling
           using (stream = new MemoryStream(client.DownloadData(versionInfo.VersionInfoDownloadUrl + "?t=" + utcNow.ToString())))
           {
             // Deserializing replaces the whole object. Fields marked XmlIgnore come back at their
-            // defaults, so any settings copied earlier are lost.
+            // defaults, so the settings copied earlier are put back below.
             onlineInformation = (RoyalVersionInfo)new XmlSerializer(typeof(RoyalVersionInfo)).Deserialize(stream);
           }
         }
 
-        // Puts back the caller's ManualCheck and VersionToSkip, which the deserialized object does
-        // not carry.
+        // Puts back the caller's check settings, which the deserialized object does not carry.
+        onlineInformation.IsBetaVersion = versionInfo.IsBetaVersion;
         onlineInformation.ManualCheck = versionInfo.ManualCheck;
+        onlineInformation.VersionInfoDownloadUrl = versionInfo.VersionInfoDownloadUrl;
         onlineInformation.VersionToSkip = versionInfo.VersionToSkip;
       }
       catch (Exception e)

@@ -301,23 +301,14 @@ namespace CytaTro.UpdateHandling
 			// Normalize RoyalVersionInfo's
 			if(this.VersionInfoBeta != null && this.VersionInfoBeta.LastException == null)
 			{
-				if(!this.VersionInfoBeta.ManualCheck && this.VersionInfoBeta.LongVersion == this.VersionInfoBeta.VersionToSkip)
-				{
-					return;
-				}
-
-				if(this.VersionInfoBeta.IsPublished)
+				// A skipped version is not offered; the other one still is.
+				if(this.VersionInfoBeta.IsPublished && (this.VersionInfoBeta.ManualCheck || this.VersionInfoBeta.LongVersion != this.VersionInfoBeta.VersionToSkip))
 				{
 					isBetaVersionNewerThanReleaseOrStable = true;
 				}
 			}
 
-			if(!this.VersionInfo.ManualCheck && this.VersionInfo.LongVersion == this.VersionInfo.VersionToSkip)
-			{
-				return;
-			}
-
-			if(this.VersionInfo.IsPublished)
+			if(this.VersionInfo.IsPublished && (this.VersionInfo.ManualCheck || this.VersionInfo.LongVersion != this.VersionInfo.VersionToSkip))
 			{
 				isReleaseVersionNewerThanStable = true;
 			}
@@ -398,11 +389,17 @@ namespace CytaTro.UpdateHandling
 
 			try
 			{
+				// A failed download is not moved into place; its error goes to LastException.
+				if(e.Error != null)
+				{
+					throw e.Error;
+				}
+
 				File.Move(temporaryFilePath, localFilePath);
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				this.CurrentDownload.LastException = null;
+				this.CurrentDownload.LastException = ex;
 				this.CurrentDownloadedFile = string.Empty;
 				this.UpdateDownloadFinished?.Invoke(this, new UpdateEventArgs(this.CurrentDownload));
 				this.CurrentDownload = null;

@@ -71,6 +71,7 @@ namespace CytaTro.Tests
                 ManagementConnectionHelper deadOnly = Helper("127.0.0.2", server.Port);
                 DraroTecEventArgs failed = StandIn.Await(deadOnly, () => deadOnly.Execute("Echo"));
                 Assert.Equal(ResponseStates.State_ConnectionError, failed.Response.ResponseState);
+                Assert.DoesNotContain(DraroTecConst.ResponseParseFailedText, failed.Response.ResponseContent);
             }
         }
 

@@ -102,6 +102,7 @@ namespace CytaTro.Tests
                 Save(store, endpoint, "other", Document("other.invalid"));
                 DocStoreEntry saved = Save(store, endpoint, "wanted", wanted);
 
+                DocStoreEventArgs listed = Await(store, true, s => s.GetDocumentList(endpoint));
                 DocStoreEventArgs opened = Await(store, false, s => s.OpenDocument(endpoint, saved.DocumentId.ToString(), "wanted"));
 
                 Assert.Equal(DocStoreAction.Action.Load, opened.Action);
@@ -109,6 +110,7 @@ namespace CytaTro.Tests
                 Assert.Equal(saved.DocumentId, entry.DocumentId);
                 Assert.Equal(DocStoreAction.Action.Load, entry.Action);
                 Assert.Equal(ByteIO.Base64Encode(wanted.ConvertToXml()), entry.DocumentContent);
+                Assert.Equal(listed.Documents.Single(d => d.DocumentId == saved.DocumentId).LastModified, entry.LastModified);
             }
         }
 

@@ -37,8 +37,7 @@ namespace CytaTro.Tests
             Assert.InRange(since, before, after);
 
             DateTime from = new DateTime(2026, 1, 2, 3, 4, 5), to = from.AddHours(1);
-            TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow);
-            Assert.Equal("TimeCreated[@SystemTime&gt;='" + (from - offset).ToString("o") + "'] and TimeCreated[@SystemTime&lt;='" + (to - offset).ToString("o") + "']",
+            Assert.Equal("TimeCreated[@SystemTime&gt;='" + (from - TimeZoneInfo.Local.GetUtcOffset(from)).ToString("o") + "'] and TimeCreated[@SystemTime&lt;='" + (to - TimeZoneInfo.Local.GetUtcOffset(to)).ToString("o") + "']",
                 Generate(timeMode: 1, fromEnabled: true, from: from, toEnabled: true, to: to));
 
             Assert.Equal("EventID=1 and *[System[Level=2]]", Generate(id1: 1, advanced: "Level=2"));

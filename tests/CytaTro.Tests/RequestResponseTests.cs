@@ -33,7 +33,7 @@ namespace CytaTro.Tests
         }
 
         [Fact]
-        public void CloneGetsNewIdAndSharesArguments()
+        public void CloneGetsNewIdAndItsOwnArguments()
         {
             DraroTecRequest original = new DraroTecRequest { RequestCommand = "Run" };
             DraroTecRequest clone = DraroTecRequest.Clone(original);
@@ -42,7 +42,7 @@ namespace CytaTro.Tests
 
             Assert.NotEqual(original.RequestID, clone.RequestID);
             Assert.Equal("Run", clone.RequestCommand);
-            Assert.Equal("1", original.RequestArguments["added"]);
+            Assert.False(original.RequestArguments.ContainsKey("added"));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Xml;
 using CytaTro.Server.DraroTec;
 using CytaTro.Utils;
 using Xunit;
@@ -61,6 +62,23 @@ namespace CytaTro.Tests
             Assert.Equal("two", merged.Rows[1]["Name"]);
             Assert.Equal(2, merged.Rows[1]["Count"]);
             Assert.Equal(6, metadata.Rows.Count);
+        }
+
+        [Fact]
+        public void RowOfOneXmlNodeArrayIsSpreadOverTheColumns()
+        {
+            XmlDocument xml = new XmlDocument();
+            XmlNode first = xml.CreateTextNode("first"), second = xml.CreateTextNode("second");
+            RUDataTable table = new RUDataTable("nodes");
+            table.Columns.Add(new RUDataColumn("A", typeof(object).FullName));
+            table.Columns.Add(new RUDataColumn("B", typeof(object).FullName));
+            table.Rows.Add(new object[] { new XmlNode[] { first, second } });
+            table.Rows.Add(new object[] { first });
+
+            DataTable converted = table.ToSystemDataTable();
+
+            Assert.Equal(new object[] { first, second }, converted.Rows[0].ItemArray);
+            Assert.Same(first, converted.Rows[1]["A"]);
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace CytaTro.Tests
             raised.Clear();
             decided.Reset();
             updates.CheckForUpdate(manual, includeBeta, versionToSkip);
-            return decided.Wait(TimeSpan.FromSeconds(includeBeta && !manual ? 3 : 30)) ? raised.Single() : "nothing";
+            return decided.Wait(TimeSpan.FromSeconds(30)) ? raised.Single() : "nothing";
         }
 
         [Fact]
@@ -111,7 +111,8 @@ namespace CytaTro.Tests
 
             Assert.Equal("available", Check(true));
             Assert.Equal(2100, offered.LongVersion);
-            Assert.Equal("nothing", Check(true, 2100, manual: false));
+            Assert.Equal("available", Check(true, 2100, manual: false));
+            Assert.Equal(2000, offered.LongVersion);
         }
 
         [Fact]

@@ -24,6 +24,7 @@ namespace CytaTro.Server.DraroTec
         {
             this.DraroTecHostingConfig = config;
             this.ModulePathForLocalMode = modulePathForLocalMode;
+            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
         }
 
 
@@ -36,19 +37,11 @@ namespace CytaTro.Server.DraroTec
         private static Dictionary<string, List<string>> _licenseHashes = new Dictionary<string, List<string>>();
         public void Dispose()
         {
-            // The handler is attached once in the static constructor but detached by any
-            // instance's Dispose, so after the first Dispose no instance swallows unobserved task
-            // exceptions.
+            // Each instance attaches the handler once and detaches that attachment here, so the
+            // handler stays while any other instance is not yet disposed.
             TaskScheduler.UnobservedTaskException -= TaskScheduler_UnobservedTaskException;
         }
         public string ModulePathForLocalMode { get => _modulePathForLocalMode; set => _modulePathForLocalMode = value; }
-
-        #region static ctor
-        static BradeVanService()
-        {
-            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
-        }
-        #endregion
 
         private static void TaskScheduler_UnobservedTaskException(object sender, UnobservedTaskExceptionEventArgs e)
         {
@@ -75,9 +68,7 @@ namespace CytaTro.Server.DraroTec
                 }
                 catch (Exception ex)
                 {
-                    // If sending fails, execution still falls into the parsing block below. That
-                    // block overwrites this response, so the send failure survives only if parsing
-                    // also throws, and then as a parse failure.
+                    // A send failure is the answer: the parsing block below is skipped.
                     response = new DraroTecResponse(Guid.Empty)
                     {
                         Request = request,
@@ -86,6 +77,7 @@ namespace CytaTro.Server.DraroTec
                         ResponseContent = result,
                         RequestContent = request.ToXml()
                     };
+                    return;
                 }
                 try
                 {

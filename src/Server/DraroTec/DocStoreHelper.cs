@@ -252,7 +252,7 @@ namespace CytaTro.Server.DraroTec
                 requestedDoc.DocumentId = Guid.Parse(Convert.ToString(dt.Rows[0][0]));
                 requestedDoc.DocumentName = Convert.ToString(dt.Rows[0][1]);
                 requestedDoc.DocumentContent = Convert.ToString(dt.Rows[0][2]);
-                requestedDoc.LastModified = DateTime.Parse(Convert.ToString(dt.Rows[0][3]));
+                requestedDoc.LastModified = dt.Rows[0][3] is DateTime ? (DateTime)dt.Rows[0][3] : DateTime.Parse(Convert.ToString(dt.Rows[0][3]), CultureInfo.InvariantCulture);
                 requestedDoc.DraroTecId = sessionId;
                 requestedDoc.Action = action;
                 entries.Add(requestedDoc);

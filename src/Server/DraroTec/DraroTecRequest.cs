@@ -297,21 +297,24 @@ namespace CytaTro.Server.DraroTec
 
             clone.ClientIP = original.ClientIP;
             clone.ContractVersion = original.ContractVersion;
-            // EndpointAction, EndpointVerb, ForceDestinationHost, FailoverHosts and
-            // FailoverHostIndex are not copied; the clone gets null for the strings and 0 for the
-            // index.
             clone.DestinationHostnames = original.DestinationHostnames;
             clone.DestinationPassword = original.DestinationPassword;
             clone.DestinationUsername = original.DestinationUsername;
+            clone.EndpointAction = original.EndpointAction;
+            clone.EndpointVerb = original.EndpointVerb;
+            clone.FailoverHostIndex = original.FailoverHostIndex;
+            clone.FailoverHosts = original.FailoverHosts;
+            clone.ForceDestinationHost = original.ForceDestinationHost;
             clone.GatewayHostname = original.GatewayHostname;
             clone.GatewayPassword = original.GatewayPassword;
             clone.GatewayPort = original.GatewayPort;
             clone.GatewayUsername = original.GatewayUsername;
+            clone.HostingConfiguration = original.HostingConfiguration;
             clone.LocalExecution = original.LocalExecution;
             clone.ManagementModuleID = original.ManagementModuleID;
-            // The argument dictionary is shared by reference, not copied, so adding or removing an
-            // argument on the clone also changes the original.
-            clone.RequestArguments = original.RequestArguments;
+            // The argument dictionary is copied, so changing an argument on the clone leaves the
+            // original as it is.
+            clone.RequestArguments = new SerializableDictionary<string, string>(original.RequestArguments);
             clone.RequestCommand = original.RequestCommand;
             clone.RequestMaxRecords = original.RequestMaxRecords;
             clone.RequestRecordOffset = original.RequestRecordOffset;

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using System.Xml.Serialization;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 namespace CytaTro.Server.DraroTec
 {
@@ -10,17 +10,17 @@ namespace CytaTro.Server.DraroTec
     /// </summary>
     public static class SerializerFactory
     {
-        private static readonly Dictionary<Type, XmlSerializer> serializers =
-            new Dictionary<Type, XmlSerializer> ();
+        private static readonly ConcurrentDictionary<Type, XmlSerializer> serializers =
+            new ConcurrentDictionary<Type, XmlSerializer> ();
 
         public static XmlSerializer Create (Type t)
         {
-            Dictionary<Type, XmlSerializer> cache;
+            ConcurrentDictionary<Type, XmlSerializer> cache;
             bool isLocked;
             Type[] serializableTypes;
             XmlSerializer last = null;
 
-            // Unlocked fast path. It reads the Dictionary while another thread may be writing it
+            // Unlocked fast path. The dictionary is safe to read while another thread writes it
             // under the lock.
             if (serializers.ContainsKey (t))
             {

@@ -217,7 +217,7 @@ namespace CytaTro.Server.DraroTec
                 object[] strArray = rur.ItemArray;
 
                 int i = 0;
-                if ((strArray.Length == 1) && (strArray[0] is System.Xml.XmlNode) )
+                if ((strArray.Length == 1) && (strArray[0] is System.Xml.XmlNode[]) )
                 {
                     // A reply row that holds only one XmlNode array is flattened so each node
                     // becomes its own cell; without this the whole array would be passed as a

@@ -192,14 +192,10 @@ namespace CytaTro.Server.DraroTec
                     }
                     else if (filterTimeRangeMode == 1)
                     {
-                        // Specific dates are taken as local time and moved to UTC with the current
-                        // offset. With an offset of +09:00, 12:00 local becomes 03:00.
-                        TimeSpan tsUTCOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow);
-
-                        // The offset is read at the current moment, so a date on the other side of
-                        // a daylight-saving change is shifted by the wrong hour.
-                        filterTimeRangeSpecificDateTimeFrom = filterTimeRangeSpecificDateTimeFrom - tsUTCOffset;
-                        filterTimeRangeSpecificDateTimeTo = filterTimeRangeSpecificDateTimeTo - tsUTCOffset;
+                        // Specific dates are taken as local time and moved to UTC with the offset in
+                        // force at each date. With an offset of +09:00, 12:00 local becomes 03:00.
+                        filterTimeRangeSpecificDateTimeFrom = filterTimeRangeSpecificDateTimeFrom - TimeZoneInfo.Local.GetUtcOffset(filterTimeRangeSpecificDateTimeFrom);
+                        filterTimeRangeSpecificDateTimeTo = filterTimeRangeSpecificDateTimeTo - TimeZoneInfo.Local.GetUtcOffset(filterTimeRangeSpecificDateTimeTo);
 
 
                         // From and To are applied separately, so setting only one gives an

@@ -91,7 +91,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 						{
 							// Arguments from the fifth on use the short form, which can only
 							// address indexes up to 255.
-							iLGenerator.Emit(OpCodes.Ldarg_S, k);
+							iLGenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 						}
 					}
 					iLGenerator.Emit(OpCodes.Newobj, constructorInfo);

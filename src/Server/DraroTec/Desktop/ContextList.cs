@@ -109,7 +109,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 						{
 							for (int k = 4; k < num; k++)
 							{
-								iLGenerator.Emit(OpCodes.Ldarg_S, k);
+								iLGenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 							}
 						}
 						// The call instruction is chosen from the field's access flag, not from

@@ -134,15 +134,15 @@ namespace CytaTro.Server.DraroTec.Helper
                         }
                     }
                 }
-
-                //check for our detected list of local bound interfaces...
-                if (localHostRepresentations.Contains(hostname))
-                {
-                    return true;
-                }
             }
             catch (Exception)
             {
+            }
+
+            //check for our detected list of local bound interfaces, also when resolving failed...
+            if (localHostRepresentations.Contains(hostname))
+            {
+                return true;
             }
 
             //else
