@@ -43,7 +43,7 @@ namespace CytaTro.Server.DraroTec
 			}
 			catch (System.Exception ex)
 			{
-				CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, action);
+				Activity.ErrorData(ex, action);
 				throw ex;
 			}
 			return result;

@@ -45,7 +45,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -60,7 +60,7 @@ namespace CytaTro.Server.DraroTec
 				{
 					// The setters rethrow with throw ex, so the trace starts here, while the
 					// getters keep the original trace.
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -76,7 +76,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -89,7 +89,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -105,7 +105,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -118,7 +118,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -134,7 +134,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -147,7 +147,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -166,7 +166,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -179,7 +179,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -195,7 +195,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -208,7 +208,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -228,7 +228,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -241,7 +241,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}

@@ -31,7 +31,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -44,7 +44,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -63,7 +63,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -76,7 +76,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -95,7 +95,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -108,7 +108,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}

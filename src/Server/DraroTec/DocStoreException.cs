@@ -40,7 +40,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -53,7 +53,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}
@@ -72,7 +72,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -85,7 +85,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}

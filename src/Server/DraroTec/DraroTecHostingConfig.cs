@@ -22,7 +22,7 @@ namespace CytaTro.Server.DraroTec
             get
             {
                 // Every accessor here follows the same pattern: the exception and this instance
-                // are handed to ActivityConverter, then rethrown unchanged, so callers still see
+                // are handed to Activity.ErrorData, then rethrown unchanged, so callers still see
                 // the original failure.
                 try
                 {
@@ -30,7 +30,7 @@ namespace CytaTro.Server.DraroTec
                 }
                 catch (Exception ex)
                 {
-                    ActivityConverter.IncreaseReference(ex, this);
+                    Activity.ErrorData(ex, this);
                     throw;
                 }
             }
@@ -43,7 +43,7 @@ namespace CytaTro.Server.DraroTec
                 catch (Exception ex)
                 {
                     // The setter variant also passes the rejected value along with the exception.
-                    ActivityConverter.QuoteAspect(ex, this, value);
+                    Activity.ErrorData(ex, this, value);
                     throw;
                 }
             }
@@ -60,7 +60,7 @@ namespace CytaTro.Server.DraroTec
                 }
                 catch (Exception ex)
                 {
-                    ActivityConverter.IncreaseReference(ex, this);
+                    Activity.ErrorData(ex, this);
                     throw;
                 }
             }
@@ -72,7 +72,7 @@ namespace CytaTro.Server.DraroTec
                 }
                 catch (Exception ex)
                 {
-                    ActivityConverter.QuoteAspect(ex, this, value);
+                    Activity.ErrorData(ex, this, value);
                     throw;
                 }
             }
@@ -89,7 +89,7 @@ namespace CytaTro.Server.DraroTec
                 }
                 catch (Exception ex)
                 {
-                    ActivityConverter.IncreaseReference(ex, this);
+                    Activity.ErrorData(ex, this);
                     throw;
                 }
             }
@@ -101,7 +101,7 @@ namespace CytaTro.Server.DraroTec
                 }
                 catch (Exception ex)
                 {
-                    ActivityConverter.QuoteAspect(ex, this, value);
+                    Activity.ErrorData(ex, this, value);
                     throw;
                 }
             }
@@ -124,7 +124,7 @@ namespace CytaTro.Server.DraroTec
             }
             catch (Exception ex)
             {
-                ActivityConverter.IncreaseReference(ex, this);
+                Activity.ErrorData(ex, this);
                 throw;
             }
         }
@@ -139,7 +139,7 @@ namespace CytaTro.Server.DraroTec
             }
             catch (Exception ex)
             {
-                ActivityConverter.IncreaseReference(ex, this);
+                Activity.ErrorData(ex, this);
                 throw;
             }
         }

@@ -30,7 +30,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -43,7 +43,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					// A throw of ex resets the stack trace to this point, unlike the bare throw in
 					// the getter.
 					throw ex;
@@ -61,7 +61,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception expr_09)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Adapt(expr_09, this);
+					Activity.ErrorData(expr_09, this);
 					throw;
 				}
 				return result;
@@ -74,7 +74,7 @@ namespace CytaTro.Server.DraroTec
 				}
 				catch (System.Exception ex)
 				{
-					CytaTro.Server.DraroTec.Desktop.ActivityConverter.Resolve(ex, this, value);
+					Activity.ErrorData(ex, this, value);
 					throw ex;
 				}
 			}

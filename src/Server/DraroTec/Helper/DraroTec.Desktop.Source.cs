@@ -470,14 +470,5 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class PaneHelper { internal static readonly PaneHelper reason; }
     internal sealed class SerializableType { internal static readonly SerializableType reason; }
     internal sealed class SolutionType { internal static readonly SolutionType reason; }
-    /// <summary>
-    /// Passes the exception and the values in scope on to Activity.ErrorData.
-    /// </summary>
-    internal sealed class ActivityConverter
-    {
-        internal static void Adapt(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
-        internal static void Resolve(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
-        internal static void IncreaseReference(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
-        internal static void QuoteAspect(Exception reason, params object[] previousGenerator) { Activity.ErrorData(reason, previousGenerator); }
-    }
+    internal sealed class ActivityConverter { internal static readonly ActivityConverter reason; }
 }
