@@ -38,17 +38,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				System.Guid result;
 				try
 				{
-					result = this.documentId;
+					return this.documentId;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -69,17 +67,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				string result;
 				try
 				{
-					result = this.documentName;
+					return this.documentName;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -98,17 +94,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				string result;
 				try
 				{
-					result = this.documentContent;
+					return this.documentContent;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -127,17 +121,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				string result;
 				try
 				{
-					result = this.documentDescription;
+					return this.documentDescription;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -159,17 +151,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				System.DateTime result;
 				try
 				{
-					result = this.lastModified;
+					return this.lastModified;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -188,17 +178,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				System.Guid result;
 				try
 				{
-					result = this.draroTecId;
+					return this.draroTecId;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -221,17 +209,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				DocStoreAction.Action result;
 				try
 				{
-					result = this.action;
+					return this.action;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{

@@ -24,17 +24,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				System.Collections.Generic.List<DocStoreEntry> result;
 				try
 				{
-					result = this.documents;
+					return this.documents;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -56,17 +54,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				DocStoreException result;
 				try
 				{
-					result = this.exception;
+					return this.exception;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -88,17 +84,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				DocStoreAction.Action result;
 				try
 				{
-					result = this.action;
+					return this.action;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{

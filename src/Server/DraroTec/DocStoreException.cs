@@ -33,17 +33,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				bool result;
 				try
 				{
-					result = this.isInformation;
+					return this.isInformation;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -65,17 +63,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				DocStoreAction.Action result;
 				try
 				{
-					result = this.action;
+					return this.action;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{

@@ -23,17 +23,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				string result;
 				try
 				{
-					result = this.userName;
+					return this.userName;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
@@ -54,17 +52,15 @@ namespace CytaTro.Server.DraroTec
 		{
 			get
 			{
-				string result;
 				try
 				{
-					result = this.password;
+					return this.password;
 				}
-				catch (System.Exception expr_09)
+				catch (System.Exception ex)
 				{
-					Activity.ErrorData(expr_09, this);
+					Activity.ErrorData(ex, this);
 					throw;
 				}
-				return result;
 			}
 			set
 			{
