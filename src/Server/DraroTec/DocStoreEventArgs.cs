@@ -15,7 +15,7 @@ namespace CytaTro.Server.DraroTec
 		{
 			// Documents starts as an empty list, so handlers can enumerate it without a null check
 			// unless it is later set to null.
-			CytaTro.Server.DraroTec.Desktop.SelectionInfo.IncreaseReference(this, new System.Collections.Generic.List<DocStoreEntry>());
+			this.Documents = new System.Collections.Generic.List<DocStoreEntry>();
 		}
 		/// <summary>
 		/// The setter accepts null and replaces the list itself rather than copying it.

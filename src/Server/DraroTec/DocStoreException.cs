@@ -15,16 +15,13 @@ namespace CytaTro.Server.DraroTec
 		public DocStoreException(string message) : base(message)
 		{
 		}
-		/// <summary>
-		/// The flag is stored through a helper, not by direct assignment.
-		/// </summary>
 		public DocStoreException(string message, bool isInformation) : base(message)
 		{
-			CytaTro.Server.DraroTec.Desktop.IconEditor.IncreaseReference(this, isInformation);
+			this.IsInformation = isInformation;
 		}
 		public DocStoreException(string message, bool isInformation, System.Exception innerException) : base(message, innerException)
 		{
-			CytaTro.Server.DraroTec.Desktop.IconEditor.IncreaseReference(this, isInformation);
+			this.IsInformation = isInformation;
 		}
 		/// <summary>
 		/// When true, the error is informational rather than a failed operation.

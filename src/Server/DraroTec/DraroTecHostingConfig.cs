@@ -8,11 +8,10 @@ namespace CytaTro.Server.DraroTec
 
         public DraroTecHostingConfig()
         {
-            // Defaults for mode, protocol and object ID are set through helpers, with the mode and
-            // protocol values read from the shared byte table at fixed offsets.
-            DomainContext.IncreaseReference(this, (BradeVanServiceHostingMode)StoreAttribute.IncreaseReference(348));
-            AssemblyConverter.IncreaseReference(this, (BradeVanServiceHostingProtocol)StoreAttribute.IncreaseReference(352));
-            ControlProvider.IncreaseReference(this, string.Empty);
+            // The default mode and protocol are read from the shared byte table at fixed offsets.
+            Mode = (BradeVanServiceHostingMode)StoreAttribute.IncreaseReference(348);
+            Protocol = (BradeVanServiceHostingProtocol)StoreAttribute.IncreaseReference(352);
+            DraroTecObjectID = string.Empty;
         }
 
 
@@ -115,8 +114,7 @@ namespace CytaTro.Server.DraroTec
         {
             try
             {
-                // The protocol is read through ToolbarLoader rather than the field directly.
-                if (ToolbarLoader.IncreaseReference(this) == BradeVanServiceHostingProtocol.Http)
+                if (Protocol == BradeVanServiceHostingProtocol.Http)
                 {
                     return StringStore.GetString(738);
                 }
@@ -135,7 +133,7 @@ namespace CytaTro.Server.DraroTec
             {
                 // Builds the description from a format string in the table plus two values taken
                 // from this instance.
-                return ViewAttribute.IncreaseReference(StringStore.GetString(1110), BookmarkSite.ListSymbol(this), ToolbarLoader.IncreaseReference(this));
+                return string.Format(StringStore.GetString(1110), Mode, Protocol);
             }
             catch (Exception ex)
             {

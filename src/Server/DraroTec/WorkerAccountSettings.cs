@@ -10,10 +10,8 @@ namespace CytaTro.Server.DraroTec
 		private string password;
 		public WorkerAccountSettings()
 		{
-			// The constructor sets its starting values through helpers instead of direct
-			// assignment; the same holds for the other constructors below.
-			CytaTro.Server.DraroTec.Desktop.ToolbarAttribute.IncreaseReference(this, CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20221));
-			CytaTro.Server.DraroTec.Desktop.NodeList.IncreaseReference(this, "");
+			this.UserName = CytaTro.Server.DraroTec.Desktop.StringStore.GetString(20221);
+			this.Password = "";
 		}
 		/// <summary>
 		/// Each accessor catches a failure, passes it with the instance to a shared handler, and

@@ -285,7 +285,6 @@ namespace CytaTro.Server.DraroTec.Desktop {
     internal sealed class ControlProvider {
         #region Variables
         internal static readonly ControlProvider reason;
-        internal static void IncreaseReference(DraroTecHostingConfig reason, string previousGenerator) { reason.DraroTecObjectID = previousGenerator; }
         protected internal static readonly ControlProvider previousGenerator;
         #endregion
     }
@@ -795,7 +794,6 @@ namespace CytaTro.Server.DraroTec.Desktop {
     internal sealed class DomainContext {
         #region Variables
         internal static readonly DomainContext reason;
-        internal static void IncreaseReference(DraroTecHostingConfig reason, BradeVanServiceHostingMode previousGenerator) { reason.Mode = previousGenerator; }
         protected internal static readonly DomainContext previousGenerator;
         #endregion
     }
@@ -1267,7 +1265,6 @@ namespace CytaTro.Server.DraroTec.Desktop {
     internal sealed class IconEditor {
         #region Variables
         internal static readonly IconEditor reason;
-        internal static void IncreaseReference(DocStoreException reason, bool previousGenerator) { reason.IsInformation = previousGenerator; }
         #endregion
     }
     internal sealed class IconEventArgs {
@@ -1754,7 +1751,6 @@ namespace CytaTro.Server.DraroTec.Desktop {
     internal sealed class NodeList {
         #region Variables
         internal static readonly NodeList reason;
-        internal static void IncreaseReference(WorkerAccountSettings reason, string previousGenerator) { reason.Password = previousGenerator; }
         #endregion
     }
     internal sealed class NodeLoader {

@@ -429,7 +429,6 @@ namespace CytaTro.Server.DraroTec.Desktop {
     }
     internal sealed class SelectionInfo {
         internal static readonly SelectionInfo reason;
-        internal static void IncreaseReference(DocStoreEventArgs reason, System.Collections.Generic.List<DocStoreEntry> previousGenerator) { reason.Documents = previousGenerator; }
     }
     internal sealed class SelectionList {
         protected internal static readonly SelectionList reason;
@@ -717,14 +716,12 @@ namespace CytaTro.Server.DraroTec.Desktop {
     }
     internal sealed class ToolbarAttribute {
         internal static readonly ToolbarAttribute reason;
-        internal static void IncreaseReference(WorkerAccountSettings reason, string previousGenerator) { reason.UserName = previousGenerator; }
     }
     internal sealed class ToolbarConverter {
         protected internal static readonly ToolbarConverter reason;
     }
     internal sealed class ToolbarLoader {
         internal static readonly ToolbarLoader reason;
-        internal static BradeVanServiceHostingProtocol IncreaseReference(DraroTecHostingConfig reason) { return reason.Protocol; }
     }
     internal sealed class ToolbarOptions {
         internal static readonly ToolbarOptions reason;
@@ -899,7 +896,6 @@ namespace CytaTro.Server.DraroTec.Desktop {
     }
     internal sealed class ViewAttribute {
         internal static readonly ViewAttribute reason;
-        internal static string IncreaseReference(string reason, object previousGenerator, object childAddress) { return string.Format(reason, previousGenerator, childAddress); }
     }
     internal sealed class ViewConverter {
         internal static readonly ViewConverter reason;

@@ -300,7 +300,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// </summary>
     internal sealed class AspectHelper { internal static bool IncreaseReference(IntPtr reason, nint previousGenerator) { return reason != previousGenerator; } }
     internal sealed class AssemblyCollection { protected internal static readonly AssemblyCollection reason; }
-    internal sealed class AssemblyConverter { internal static readonly AssemblyConverter reason; protected internal static readonly AssemblyConverter previousGenerator; internal static void IncreaseReference(DraroTecHostingConfig reason, BradeVanServiceHostingProtocol previousGenerator) { reason.Protocol = previousGenerator; } }
+    internal sealed class AssemblyConverter { internal static readonly AssemblyConverter reason; protected internal static readonly AssemblyConverter previousGenerator; }
     internal sealed class AssemblyEditor { protected internal static readonly AssemblyEditor reason; }
     internal sealed class AssemblyFactory { internal static readonly AssemblyFactory reason; }
     internal sealed class AssemblyService { protected internal static readonly AssemblyService reason; }
@@ -342,7 +342,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class BookmarkManager { internal static readonly BookmarkManager reason; }
     internal sealed class BookmarkScope { internal static readonly BookmarkScope reason; }
     internal sealed class BookmarkSettings { internal static readonly BookmarkSettings reason; }
-    internal sealed class BookmarkSite { protected internal static readonly BookmarkSite reason; internal static readonly BookmarkSite previousGenerator; internal static BradeVanServiceHostingMode ListSymbol(DraroTecHostingConfig reason) { return reason.Mode; } }
+    internal sealed class BookmarkSite { protected internal static readonly BookmarkSite reason; internal static readonly BookmarkSite previousGenerator; }
     internal sealed class BookmarkStream { protected internal static readonly BookmarkStream reason; }
     internal sealed class BookmarkToken { internal static readonly BookmarkToken reason; }
     internal sealed class BookmarkTree { internal static readonly BookmarkTree reason; }
