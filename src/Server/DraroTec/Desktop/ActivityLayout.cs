@@ -12,7 +12,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 		private static readonly System.ModuleHandle moduleHandle;
 		static ActivityLayout()
 		{
-			if (System.Type.GetTypeFromHandle(TextFileSet.IncreaseReference()) != null)
+			if (System.Type.GetTypeFromHandle(TextFileSet.GetTypeHandle()) != null)
 			{
 				ActivityLayout.moduleHandle = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
 			}
@@ -20,27 +20,27 @@ namespace CytaTro.Server.DraroTec.Desktop
 		public ActivityLayout()
 		{
 		}
-		public static void IncreaseReference(int resultMapper, int vectorString, int mapScores)
+		public static void BindConstructor(int typeToken, int methodToken, int declaringTypeToken)
 		{
 			System.Type typeFromHandle;
 			System.Reflection.ConstructorInfo constructorInfo;
 			try
 			{
-				typeFromHandle = System.Type.GetTypeFromHandle(ActivityLayout.moduleHandle.ResolveTypeHandle(resultMapper));
+				typeFromHandle = System.Type.GetTypeFromHandle(ActivityLayout.moduleHandle.ResolveTypeHandle(typeToken));
 				object method;
 				// The value 16777215 means no declaring-type token is given, so the constructor is
 				// resolved from its own token.
-				if (mapScores == 16777215)
+				if (declaringTypeToken == 16777215)
 				{
-					method = System.Reflection.MethodBase.GetMethodFromHandle(ActivityLayout.moduleHandle.ResolveMethodHandle(vectorString));
+					method = System.Reflection.MethodBase.GetMethodFromHandle(ActivityLayout.moduleHandle.ResolveMethodHandle(methodToken));
 				}
 				else
 				{
-					System.RuntimeMethodHandle methodHandle = ActivityLayout.moduleHandle.ResolveMethodHandle(vectorString);
-					method = System.Reflection.MethodBase.GetMethodFromHandle(methodHandle, ActivityLayout.moduleHandle.ResolveTypeHandle(mapScores));
+					System.RuntimeMethodHandle methodHandle = ActivityLayout.moduleHandle.ResolveMethodHandle(methodToken);
+					method = System.Reflection.MethodBase.GetMethodFromHandle(methodHandle, ActivityLayout.moduleHandle.ResolveTypeHandle(declaringTypeToken));
 				}
 				// The resolved method has to be a constructor.
-				constructorInfo = TemplateList.IncreaseReference(method);
+				constructorInfo = TemplateList.Cast(method);
 			}
 			catch (System.Exception)
 			{
@@ -49,7 +49,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 			// Only static non-public fields of the target type are bound.
 			System.Reflection.FieldInfo[] fields = typeFromHandle.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.GetField);
 			System.Reflection.FieldInfo fieldInfo;
-			for (int i = 0; i < (int)ControlConverter.IncreaseReference(fields); i++)
+			for (int i = 0; i < (int)ControlConverter.GetLength(fields); i++)
 			{
 				fieldInfo = fields[i];
 				try
@@ -57,8 +57,8 @@ namespace CytaTro.Server.DraroTec.Desktop
 					System.Reflection.ParameterInfo[] parameters = constructorInfo.GetParameters();
 					// No extra slot is added: a constructor stub takes exactly the constructor's
 					// parameters, with no receiver.
-					int num = (int)EmulatorCollection.IncreaseReference(parameters);
-					System.Type[] array = StreamTree.IncreaseReference(num);
+					int num = (int)EmulatorCollection.GetLength(parameters);
+					System.Type[] array = StreamTree.NewArray(num);
 					for (int j = 0; j < num; j++)
 					{
 						array[j] = parameters[j].ParameterType;

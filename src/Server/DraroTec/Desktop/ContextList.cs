@@ -12,7 +12,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 		private static readonly System.ModuleHandle moduleHandle;
 		static ContextList()
 		{
-			if (System.Type.GetTypeFromHandle(TextFileSet.IncreaseReference()) != null)
+			if (System.Type.GetTypeFromHandle(TextFileSet.GetTypeHandle()) != null)
 			{
 				// Only the first module of the executing assembly is used, so every token passed
 				// in must belong to it.
@@ -23,29 +23,29 @@ namespace CytaTro.Server.DraroTec.Desktop
 		{
 		}
 		/// <summary>
-		/// resultMapper is the type token whose static fields get bound, vectorString the method
-		/// token, mapScores a declaring-type token or 16777215.
+		/// typeToken names the type whose static fields get bound, methodToken the method, and
+		/// declaringTypeToken its declaring type, or 16777215 for none.
 		/// </summary>
-		public static void ListSymbol(int resultMapper, int vectorString, int mapScores)
+		public static void BindMethod(int typeToken, int methodToken, int declaringTypeToken)
 		{
 			System.Type typeFromHandle;
 			System.Reflection.MethodInfo methodInfo;
 			try
 			{
-				typeFromHandle = System.Type.GetTypeFromHandle(ContextList.moduleHandle.ResolveTypeHandle(resultMapper));
+				typeFromHandle = System.Type.GetTypeFromHandle(ContextList.moduleHandle.ResolveTypeHandle(typeToken));
 				object method;
 				// The value 16777215 means no declaring type is given, so the method is resolved
 				// from its own token alone.
-				if (mapScores == 16777215)
+				if (declaringTypeToken == 16777215)
 				{
-					method = System.Reflection.MethodBase.GetMethodFromHandle(ContextList.moduleHandle.ResolveMethodHandle(vectorString));
+					method = System.Reflection.MethodBase.GetMethodFromHandle(ContextList.moduleHandle.ResolveMethodHandle(methodToken));
 				}
 				else
 				{
-					System.RuntimeMethodHandle methodHandle = ContextList.moduleHandle.ResolveMethodHandle(vectorString);
-					method = System.Reflection.MethodBase.GetMethodFromHandle(methodHandle, ContextList.moduleHandle.ResolveTypeHandle(mapScores));
+					System.RuntimeMethodHandle methodHandle = ContextList.moduleHandle.ResolveMethodHandle(methodToken);
+					method = System.Reflection.MethodBase.GetMethodFromHandle(methodHandle, ContextList.moduleHandle.ResolveTypeHandle(declaringTypeToken));
 				}
-				methodInfo = NodeTree.IncreaseReference(method);
+				methodInfo = NodeTree.Cast(method);
 			}
 			catch (System.Exception)
 			{
@@ -55,7 +55,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 			// unassigned.
 			System.Reflection.FieldInfo[] fields = typeFromHandle.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.GetField);
 			System.Reflection.FieldInfo fieldInfo;
-			for (int i = 0; i < (int)ControlConverter.IncreaseReference(fields); i++)
+			for (int i = 0; i < (int)ControlConverter.GetLength(fields); i++)
 			{
 				fieldInfo = fields[i];
 				try
@@ -72,8 +72,8 @@ namespace CytaTro.Server.DraroTec.Desktop
 						System.Reflection.ParameterInfo[] parameters = methodInfo.GetParameters();
 						// One is added to the parameter count to make room for the receiver, so a
 						// method with two parameters yields a stub with three.
-						int num = (int)EmulatorCollection.IncreaseReference(parameters) + 1;
-						System.Type[] array = StreamTree.IncreaseReference(num);
+						int num = (int)EmulatorCollection.GetLength(parameters) + 1;
+						System.Type[] array = StreamTree.NewArray(num);
 						// A value-type receiver has to be passed by reference so the call acts on
 						// the caller's instance and not on a copy.
 						if (methodInfo.DeclaringType.IsValueType)
@@ -82,7 +82,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 						}
 						else
 						{
-							array[0] = System.Type.GetTypeFromHandle(AspectEditor.IncreaseReference());
+							array[0] = System.Type.GetTypeFromHandle(AspectEditor.GetTypeHandle());
 						}
 						for (int j = 1; j < num; j++)
 						{

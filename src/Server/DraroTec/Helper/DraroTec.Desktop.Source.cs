@@ -239,7 +239,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// Returns a new array of the requested length with all elements null; a negative length throws
     /// OverflowException.
     /// </summary>
-    internal sealed class ActionService { internal static object[] IncreaseReference(int reason) { return new object[reason]; } }
+    internal sealed class ActionService { internal static object[] NewArray(int length) { return new object[length]; } }
 
     internal sealed class ActivatorConverter { internal static readonly ActivatorConverter reason; }
     internal sealed class ActivatorFactory { protected internal static readonly ActivatorFactory reason; }
@@ -250,10 +250,10 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// <summary>
     /// Uses "as", so input of another type yields null rather than an exception.
     /// </summary>
-    internal sealed class ActivatorOptions { internal static SerializableType IncreaseReference(object reason) { return reason as SerializableType; } }
+    internal sealed class ActivatorOptions { internal static SerializableType TryCast(object value) { return value as SerializableType; } }
     internal sealed class ActivatorSerializer { protected internal static readonly ActivatorSerializer reason; }
     internal sealed class ActivatorSet { protected internal static readonly ActivatorSet reason; }
-    internal sealed class ActivitySerializer { internal static Assembly[] IncreaseReference(int reason) { return new Assembly[reason]; } }
+    internal sealed class ActivitySerializer { internal static Assembly[] NewArray(int length) { return new Assembly[length]; } }
     internal sealed class ActivityDesigner { protected internal static readonly ActivityDesigner reason; }
     internal sealed class ActivityFactory { internal static readonly ActivityFactory reason; }
     internal sealed class ActivityHelper { internal static readonly ActivityHelper reason; }
@@ -263,7 +263,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// Uses a direct cast, so input of the wrong delegate type throws InvalidCastException, while
     /// null passes through as null.
     /// </summary>
-    internal sealed class ActivitySet { internal static EventHandler<UpdateEventArgs> IncreaseReference(object reason) { return (EventHandler<UpdateEventArgs>)reason; } }
+    internal sealed class ActivitySet { internal static EventHandler<UpdateEventArgs> Cast(object value) { return (EventHandler<UpdateEventArgs>)value; } }
     internal sealed class ActivitySettings { internal static System.Exception reason; }
     internal sealed class Addin { protected internal static readonly Addin reason; }
     internal sealed class AddinContext { internal static readonly AddinContext reason; }
@@ -273,7 +273,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class AddinManager { protected internal static readonly AddinManager reason; }
     internal sealed class AddinService { internal static readonly AddinService reason; }
     internal sealed class AddinSite { internal static readonly AddinSite reason; }
-    internal sealed class AddinEventArgs { internal static HttpWebResponse IncreaseReference(object reason) { return reason as HttpWebResponse; } }
+    internal sealed class AddinEventArgs { internal static HttpWebResponse TryCast(object value) { return value as HttpWebResponse; } }
     internal sealed class AspectAttribute { internal static readonly AspectAttribute reason; }
     internal sealed class AspectContext { protected internal static readonly AspectContext reason; }
     internal sealed class AspectInvoker { internal static readonly AspectInvoker reason; }
@@ -289,16 +289,16 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class AspectToken { internal static readonly AspectToken reason; }
     internal sealed class AspectTree { internal static readonly AspectTree reason; }
     internal sealed class AspectType { protected internal static readonly AspectType reason; }
-    internal sealed class AspectEditor { internal static RuntimeTypeHandle IncreaseReference() { return typeof(object).TypeHandle; } }
+    internal sealed class AspectEditor { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(object).TypeHandle; } }
     /// <summary>
     /// Returns the array length as an unsigned native integer; a null array throws
     /// NullReferenceException.
     /// </summary>
-    internal sealed class AspectEventArgs { internal static nuint IncreaseReference(PropertyInfo[] reason) { return (nuint)reason.Length; } }
+    internal sealed class AspectEventArgs { internal static nuint GetLength(PropertyInfo[] array) { return (nuint)array.Length; } }
     /// <summary>
     /// Compares the two handles by value and gives true when they differ.
     /// </summary>
-    internal sealed class AspectHelper { internal static bool IncreaseReference(IntPtr reason, nint previousGenerator) { return reason != previousGenerator; } }
+    internal sealed class AspectHelper { internal static bool AreNotEqual(IntPtr left, nint right) { return left != right; } }
     internal sealed class AssemblyCollection { protected internal static readonly AssemblyCollection reason; }
     internal sealed class AssemblyConverter { internal static readonly AssemblyConverter reason; protected internal static readonly AssemblyConverter previousGenerator; }
     internal sealed class AssemblyEditor { protected internal static readonly AssemblyEditor reason; }
@@ -314,7 +314,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     /// <summary>
     /// The new byte array is zero-filled by the runtime.
     /// </summary>
-    internal sealed class AssemblyInfo { internal static byte[] IncreaseReference(int reason) { return new byte[reason]; } }
+    internal sealed class AssemblyInfo { internal static byte[] NewArray(int length) { return new byte[length]; } }
     internal sealed class AssistantConverter { protected internal static readonly AssistantConverter reason; }
     internal sealed class AssistantInvoker { protected internal static readonly AssistantInvoker reason; }
     internal sealed class AssistantLayout { protected internal static readonly AssistantLayout reason; }
@@ -327,7 +327,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class AssistantToken { protected internal static readonly AssistantToken reason; }
     internal sealed class AssistantTree { protected internal static readonly AssistantTree reason; }
     internal sealed class AssistantType { protected internal static readonly AssistantType reason; internal static readonly AssistantType previousGenerator; }
-    internal sealed class AssistantEditor { internal static BradeVanService IncreaseReference(object reason) { return (BradeVanService)reason; } }
+    internal sealed class AssistantEditor { internal static BradeVanService Cast(object value) { return (BradeVanService)value; } }
     internal sealed class BitmapConverter { internal static readonly BitmapConverter reason; }
     internal sealed class BitmapFactory { internal static readonly BitmapFactory reason; }
     internal sealed class BitmapLayout { protected internal static readonly BitmapLayout reason; }
@@ -357,7 +357,7 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class BuilderStream { internal static readonly BuilderStream reason; }
     internal sealed class BuilderToken { internal static readonly BuilderToken reason; }
     internal sealed class BuilderType { internal static readonly BuilderType reason; }
-    internal sealed class ClientSettings { internal static nuint IncreaseReference(object[] reason) { return (nuint)reason.Length; } }
+    internal sealed class ClientSettings { internal static nuint GetLength(object[] array) { return (nuint)array.Length; } }
     internal sealed class ClientDesigner { internal static readonly ClientDesigner reason; }
     internal sealed class ClientInvoker { internal static readonly ClientInvoker reason; }
     internal sealed class ClientQueue { internal static readonly ClientQueue reason; }
@@ -385,84 +385,84 @@ namespace CytaTro.Server.DraroTec.Desktop
     internal sealed class ComponentEventArgs { protected internal static readonly ComponentEventArgs reason; }
     internal sealed class ComponentLayout { internal static readonly ComponentLayout reason; }
     internal sealed class ComponentOptions { protected internal static readonly ComponentOptions reason; }
-    internal sealed class ComponentHelper { internal static RuntimeTypeHandle IncreaseReference() { return typeof(string[]).TypeHandle; } }
-    internal sealed class ConditionConverter { internal static HttpWebRequest IncreaseReference(object reason) { return (HttpWebRequest)reason; } }
-    internal sealed class ConnectionSettings { internal static MemoryStream IncreaseReference(object reason) { return (MemoryStream)reason; } }
-    internal sealed class ContextProvider { internal static string IncreaseReference(object reason) { return reason as string; } }
-    internal sealed class ControlConverter { internal static nuint IncreaseReference(FieldInfo[] reason) { return (nuint)reason.Length; } }
-    internal sealed class DatabaseAttribute { internal static XmlNode[] IncreaseReference(object reason) { return reason as XmlNode[]; } }
-    internal sealed class DeploymentConverter { internal static nuint IncreaseReference(Assembly[] reason) { return (nuint)reason.Length; } }
-    internal sealed class DeploymentEventArgs { internal static IDisposable IncreaseReference(object reason) { return reason as IDisposable; } }
-    internal sealed class DeploymentSettings { internal static nuint IncreaseReference(byte[] reason) { return (nuint)reason.Length; } }
+    internal sealed class ComponentHelper { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(string[]).TypeHandle; } }
+    internal sealed class ConditionConverter { internal static HttpWebRequest Cast(object value) { return (HttpWebRequest)value; } }
+    internal sealed class ConnectionSettings { internal static MemoryStream Cast(object value) { return (MemoryStream)value; } }
+    internal sealed class ContextProvider { internal static string TryCast(object value) { return value as string; } }
+    internal sealed class ControlConverter { internal static nuint GetLength(FieldInfo[] array) { return (nuint)array.Length; } }
+    internal sealed class DatabaseAttribute { internal static XmlNode[] TryCast(object value) { return value as XmlNode[]; } }
+    internal sealed class DeploymentConverter { internal static nuint GetLength(Assembly[] array) { return (nuint)array.Length; } }
+    internal sealed class DeploymentEventArgs { internal static IDisposable TryCast(object value) { return value as IDisposable; } }
+    internal sealed class DeploymentSettings { internal static nuint GetLength(byte[] array) { return (nuint)array.Length; } }
     /// <summary>
     /// Joins the three strings in argument order; a null argument is treated as an empty string by
     /// concatenation.
     /// </summary>
-    internal sealed class DeploymentType { internal static string IncreaseReference(string reason, string previousGenerator, string childAddress) { return reason + previousGenerator + childAddress; } }
-    internal sealed class DeviceDictionary { internal static DatabaseSet IncreaseReference(object reason) { return (DatabaseSet)reason; } }
-    internal sealed class DeviceSettings { internal static Exception IncreaseReference(object reason) { return reason as Exception; } }
-    internal sealed class DialogTree { internal static RuntimeTypeHandle IncreaseReference() { return typeof(SerializableException).TypeHandle; } }
-    internal sealed class DockingPaneInfo { internal static nuint IncreaseReference(NetworkInterface[] reason) { return (nuint)reason.Length; } }
-    internal sealed class DockingPaneType { internal static char[] IncreaseReference(int reason) { return new char[reason]; } }
-    internal sealed class DomainConverter { internal static XmlNode[] IncreaseReference(object reason) { return (XmlNode[])reason; } }
-    internal sealed class DriveService { internal static Exception IncreaseReference(object reason) { return (Exception)reason; } }
-    internal sealed class EditorManager { internal static nuint IncreaseReference(IPAddress[] reason) { return (nuint)reason.Length; } }
-    internal sealed class EmulatorCollection { internal static nuint IncreaseReference(ParameterInfo[] reason) { return (nuint)reason.Length; } }
-    internal sealed class FormSet { internal static MemoryStack IncreaseReference(object reason) { return (MemoryStack)reason; } }
-    internal sealed class Function { internal static nuint IncreaseReference(char[] reason) { return (nuint)reason.Length; } }
+    internal sealed class DeploymentType { internal static string Concat(string first, string second, string third) { return first + second + third; } }
+    internal sealed class DeviceDictionary { internal static DatabaseSet Cast(object value) { return (DatabaseSet)value; } }
+    internal sealed class DeviceSettings { internal static Exception TryCast(object value) { return value as Exception; } }
+    internal sealed class DialogTree { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(SerializableException).TypeHandle; } }
+    internal sealed class DockingPaneInfo { internal static nuint GetLength(NetworkInterface[] array) { return (nuint)array.Length; } }
+    internal sealed class DockingPaneType { internal static char[] NewArray(int length) { return new char[length]; } }
+    internal sealed class DomainConverter { internal static XmlNode[] Cast(object value) { return (XmlNode[])value; } }
+    internal sealed class DriveService { internal static Exception Cast(object value) { return (Exception)value; } }
+    internal sealed class EditorManager { internal static nuint GetLength(IPAddress[] array) { return (nuint)array.Length; } }
+    internal sealed class EmulatorCollection { internal static nuint GetLength(ParameterInfo[] array) { return (nuint)array.Length; } }
+    internal sealed class FormSet { internal static MemoryStack Cast(object value) { return (MemoryStack)value; } }
+    internal sealed class Function { internal static nuint GetLength(char[] array) { return (nuint)array.Length; } }
     /// <summary>
     /// The == operator on strings compares by value with ordinal, case-sensitive rules, and two
     /// nulls count as equal.
     /// </summary>
-    internal sealed class GroupAttribute { internal static bool IncreaseReference(string reason, string previousGenerator) { return reason == previousGenerator; } }
-    internal sealed class IconDesigner { internal static nuint IncreaseReference(XmlNode[] reason) { return (nuint)reason.Length; } }
-    internal sealed class IconStack { internal static List<StackFrame> IncreaseReference(object reason) { return reason as List<StackFrame>; } }
-    internal sealed class ImageConverter { internal static string[] IncreaseReference(int reason) { return new string[reason]; } }
-    internal sealed class ImageEditor { internal static nuint IncreaseReference(Process[] reason) { return (nuint)reason.Length; } }
-    internal sealed class LineContext { internal static MethodInfo IncreaseReference(object reason) { return reason as MethodInfo; } }
+    internal sealed class GroupAttribute { internal static bool AreEqual(string left, string right) { return left == right; } }
+    internal sealed class IconDesigner { internal static nuint GetLength(XmlNode[] array) { return (nuint)array.Length; } }
+    internal sealed class IconStack { internal static List<StackFrame> TryCast(object value) { return value as List<StackFrame>; } }
+    internal sealed class ImageConverter { internal static string[] NewArray(int length) { return new string[length]; } }
+    internal sealed class ImageEditor { internal static nuint GetLength(Process[] array) { return (nuint)array.Length; } }
+    internal sealed class LineContext { internal static MethodInfo TryCast(object value) { return value as MethodInfo; } }
     /// <summary>
     /// Gives true when both handles hold the same value, including both being zero.
     /// </summary>
-    internal sealed class MenuContext { internal static bool IncreaseReference(IntPtr reason, nint previousGenerator) { return reason == previousGenerator; } }
-    internal sealed class MenuItemConverter { internal static VectorStack IncreaseReference(object reason) { return (VectorStack)reason; } }
-    internal sealed class NetworkInvoker { internal static FileAttribute IncreaseReference(object reason) { return (FileAttribute)reason; } }
+    internal sealed class MenuContext { internal static bool AreEqual(IntPtr left, nint right) { return left == right; } }
+    internal sealed class MenuItemConverter { internal static VectorStack Cast(object value) { return (VectorStack)value; } }
+    internal sealed class NetworkInvoker { internal static FileAttribute Cast(object value) { return (FileAttribute)value; } }
     /// <summary>
     /// Joins the two strings in argument order; null counts as empty.
     /// </summary>
-    internal sealed class NetworkOptions { internal static string IncreaseReference(string reason, string previousGenerator) { return reason + previousGenerator; } }
-    internal sealed class NodeSet { internal static IFormatProvider IncreaseReference(object reason) { return (IFormatProvider)reason; } }
-    internal sealed class NodeTree { internal static System.Reflection.MethodInfo IncreaseReference(object reason) { return (System.Reflection.MethodInfo)reason; } }
-    internal sealed class OptionsSerializer { internal static Dictionary<string, IconInvoker> IncreaseReference(object reason) { return reason as Dictionary<string, IconInvoker>; } }
-    internal sealed class OutlineInfo { internal static System.Data.DataRow IncreaseReference(object reason) { return (System.Data.DataRow)reason; } }
-    internal sealed class PackageStack { internal static System.EventHandler<DocStoreEventArgs> IncreaseReference(object reason) { return (System.EventHandler<DocStoreEventArgs>)reason; } }
-    internal sealed class PageTable { internal static Dictionary<StackFrame, object[]> IncreaseReference(object reason) { return reason as Dictionary<StackFrame, object[]>; } }
-    internal sealed class PaneSettings { internal static System.Collections.IList IncreaseReference(object reason) { return reason as System.Collections.IList; } }
-    internal sealed class PartitionQueue { internal static RuntimeTypeHandle IncreaseReference() { return typeof(int).TypeHandle; } }
-    internal sealed class PathService { internal static WebException IncreaseReference(object reason) { return reason as WebException; } }
-    internal sealed class PcitureManager { internal static RuntimeTypeHandle IncreaseReference() { return typeof(long).TypeHandle; } }
-    internal sealed class PluginAttribute { internal static RuntimeTypeHandle IncreaseReference() { return typeof(RoyalVersionInfo).TypeHandle; } }
-    internal sealed class PluginList { internal static SecurityException IncreaseReference(object reason) { return reason as SecurityException; } }
-    internal sealed class ProcessSettings { internal static BradeVanService IncreaseReference(object reason) { return reason as BradeVanService; } }
-    internal sealed class QueueStream { internal static nuint IncreaseReference(string[] reason) { return (nuint)reason.Length; } }
-    internal sealed class ReferenceInvoker { internal static DockingPaneTable IncreaseReference(object reason) { return (DockingPaneTable)reason; } }
-    internal sealed class RegistryResolver { internal static System.EventHandler<DraroTecEventArgs> IncreaseReference(object reason) { return (System.EventHandler<DraroTecEventArgs>)reason; } }
-    internal sealed class ResourceDictionary { internal static System.Collections.Generic.Dictionary<string, string> IncreaseReference(object reason) { return reason as System.Collections.Generic.Dictionary<string, string>; } }
-    internal sealed class SelectionContext { internal static RoyalManagementEndpoint IncreaseReference(object reason) { return reason as RoyalManagementEndpoint; } }
-    internal sealed class ServerScope { internal static ManagementConnectionHelper IncreaseReference(object reason) { return reason as ManagementConnectionHelper; } }
+    internal sealed class NetworkOptions { internal static string Concat(string first, string second) { return first + second; } }
+    internal sealed class NodeSet { internal static IFormatProvider Cast(object value) { return (IFormatProvider)value; } }
+    internal sealed class NodeTree { internal static System.Reflection.MethodInfo Cast(object value) { return (System.Reflection.MethodInfo)value; } }
+    internal sealed class OptionsSerializer { internal static Dictionary<string, IconInvoker> TryCast(object value) { return value as Dictionary<string, IconInvoker>; } }
+    internal sealed class OutlineInfo { internal static System.Data.DataRow Cast(object value) { return (System.Data.DataRow)value; } }
+    internal sealed class PackageStack { internal static System.EventHandler<DocStoreEventArgs> Cast(object value) { return (System.EventHandler<DocStoreEventArgs>)value; } }
+    internal sealed class PageTable { internal static Dictionary<StackFrame, object[]> TryCast(object value) { return value as Dictionary<StackFrame, object[]>; } }
+    internal sealed class PaneSettings { internal static System.Collections.IList TryCast(object value) { return value as System.Collections.IList; } }
+    internal sealed class PartitionQueue { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(int).TypeHandle; } }
+    internal sealed class PathService { internal static WebException TryCast(object value) { return value as WebException; } }
+    internal sealed class PcitureManager { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(long).TypeHandle; } }
+    internal sealed class PluginAttribute { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(RoyalVersionInfo).TypeHandle; } }
+    internal sealed class PluginList { internal static SecurityException TryCast(object value) { return value as SecurityException; } }
+    internal sealed class ProcessSettings { internal static BradeVanService TryCast(object value) { return value as BradeVanService; } }
+    internal sealed class QueueStream { internal static nuint GetLength(string[] array) { return (nuint)array.Length; } }
+    internal sealed class ReferenceInvoker { internal static DockingPaneTable Cast(object value) { return (DockingPaneTable)value; } }
+    internal sealed class RegistryResolver { internal static System.EventHandler<DraroTecEventArgs> Cast(object value) { return (System.EventHandler<DraroTecEventArgs>)value; } }
+    internal sealed class ResourceDictionary { internal static System.Collections.Generic.Dictionary<string, string> TryCast(object value) { return value as System.Collections.Generic.Dictionary<string, string>; } }
+    internal sealed class SelectionContext { internal static RoyalManagementEndpoint TryCast(object value) { return value as RoyalManagementEndpoint; } }
+    internal sealed class ServerScope { internal static ManagementConnectionHelper TryCast(object value) { return value as ManagementConnectionHelper; } }
     /// <summary>
     /// Ordinal, case-sensitive value comparison; gives true when the strings differ, and false when
     /// both are null.
     /// </summary>
-    internal sealed class StreamHelper { internal static bool IncreaseReference(string reason, string previousGenerator) { return reason != previousGenerator; } }
-    internal sealed class StreamTree { internal static Type[] IncreaseReference(int reason) { return new Type[reason]; } }
-    internal sealed class SymbolDesigner { internal static nuint IncreaseReference(Type[] reason) { return (nuint)reason.Length; } }
-    internal sealed class TemplateList { internal static ConstructorInfo IncreaseReference(object reason) { return (ConstructorInfo)reason; } }
-    internal sealed class TemplateProvider { internal static ThreadAbortException IncreaseReference(object reason) { return reason as ThreadAbortException; } }
-    internal sealed class TextFileSet { internal static RuntimeTypeHandle IncreaseReference() { return typeof(MulticastDelegate).TypeHandle; } }
-    internal sealed class Toolbar { internal static RuntimeTypeHandle IncreaseReference() { return typeof(ActivityConverter).TypeHandle; } }
-    internal sealed class TreeNodeScope { internal static RoyalVersionInfo IncreaseReference(object reason) { return reason as RoyalVersionInfo; } }
-    internal sealed class TreeNodeSet { internal static HttpWebResponse IncreaseReference(object reason) { return (HttpWebResponse)reason; } }
-    internal sealed class ViewDesigner { internal static RuntimeTypeHandle IncreaseReference() { return typeof(string).TypeHandle; } }
+    internal sealed class StreamHelper { internal static bool AreNotEqual(string left, string right) { return left != right; } }
+    internal sealed class StreamTree { internal static Type[] NewArray(int length) { return new Type[length]; } }
+    internal sealed class SymbolDesigner { internal static nuint GetLength(Type[] array) { return (nuint)array.Length; } }
+    internal sealed class TemplateList { internal static ConstructorInfo Cast(object value) { return (ConstructorInfo)value; } }
+    internal sealed class TemplateProvider { internal static ThreadAbortException TryCast(object value) { return value as ThreadAbortException; } }
+    internal sealed class TextFileSet { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(MulticastDelegate).TypeHandle; } }
+    internal sealed class Toolbar { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(ActivityConverter).TypeHandle; } }
+    internal sealed class TreeNodeScope { internal static RoyalVersionInfo TryCast(object value) { return value as RoyalVersionInfo; } }
+    internal sealed class TreeNodeSet { internal static HttpWebResponse Cast(object value) { return (HttpWebResponse)value; } }
+    internal sealed class ViewDesigner { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(string).TypeHandle; } }
     internal sealed class ComponentFactory { internal static readonly ComponentFactory reason; }
     internal sealed class IconInvoker { internal static readonly IconInvoker reason; }
     internal sealed class LineList { internal static readonly LineList reason; }
