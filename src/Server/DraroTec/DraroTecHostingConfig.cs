@@ -9,8 +9,8 @@ namespace CytaTro.Server.DraroTec
         public DraroTecHostingConfig()
         {
             // The default mode and protocol are read from the shared byte table at fixed offsets.
-            Mode = (BradeVanServiceHostingMode)StoreAttribute.IncreaseReference(348);
-            Protocol = (BradeVanServiceHostingProtocol)StoreAttribute.IncreaseReference(352);
+            Mode = (BradeVanServiceHostingMode)StoreAttribute.ReadInt32(348);
+            Protocol = (BradeVanServiceHostingProtocol)StoreAttribute.ReadInt32(352);
             DraroTecObjectID = string.Empty;
         }
 

@@ -28,13 +28,13 @@ namespace CytaTro.Server.DraroTec.Desktop
         /// </summary>
         private static string GetAssemblyShortName(Assembly assembly)
         {
-            string b = assembly.FullName;
-            int c = b.IndexOf(',');
-            if (c >= 0)
+            string name = assembly.FullName;
+            int comma = name.IndexOf(',');
+            if (comma >= 0)
             {
-                b = b.Substring(0, c);
+                name = name.Substring(0, comma);
             }
-            return b;
+            return name;
         }
 
         /// <summary>
@@ -45,29 +45,29 @@ namespace CytaTro.Server.DraroTec.Desktop
         {
             try
             {
-                string j = assembly.FullName;
-                int k = j.IndexOf("PublicKeyToken=");
-                if (k < 0)
+                string fullName = assembly.FullName;
+                int index = fullName.IndexOf("PublicKeyToken=");
+                if (index < 0)
                 {
-                    k = j.IndexOf("publickeytoken=");
+                    index = fullName.IndexOf("publickeytoken=");
                 }
-                if (k < 0)
+                if (index < 0)
                 {
                     return null;
                 }
                 // 15 is the length of "PublicKeyToken=".
-                k += 15;
-                if (j[k] == 'n' || j[k] == 'N')
+                index += 15;
+                if (fullName[index] == 'n' || fullName[index] == 'N')
                 {
                     return null;
                 }
-                string l = j.Substring(k, 16);
+                string tokenText = fullName.Substring(index, 16);
                 // For example, "b77a5c561934e089" parses to 0xB77A5C561934E089. Reversing the
                 // little-endian bytes keeps the text order.
-                long m = long.Parse(l, NumberStyles.HexNumber);
-                byte[] n = BitConverter.GetBytes(m);
-                Array.Reverse(n);
-                return n;
+                long token = long.Parse(tokenText, NumberStyles.HexNumber);
+                byte[] tokenBytes = BitConverter.GetBytes(token);
+                Array.Reverse(tokenBytes);
+                return tokenBytes;
             }
             catch
             {
@@ -77,13 +77,11 @@ namespace CytaTro.Server.DraroTec.Desktop
 
         internal static byte[] Unpack(System.IO.Stream ms)
         {
-            byte[] b;
             // The lock guards the shared static buffers in UnpackCore.
             lock (syncRoot)
             {
-                b = UnpackCore(97L, ms);
+                return UnpackCore(97L, ms);
             }
-            return b;
         }
 
         /// <summary>
@@ -91,23 +89,21 @@ namespace CytaTro.Server.DraroTec.Desktop
         /// </summary>
         internal static byte[] Unpack(long key, System.IO.Stream ms)
         {
-            byte[] c;
             try
             {
-                c = Unpack(ms);
+                return Unpack(ms);
             }
             catch (HostProtectionException)
             {
-                c = UnpackCore(97L, ms);
+                return UnpackCore(97L, ms);
             }
-            return c;
         }
 
         /// <summary>
         /// A missing table resource (null stream) gives a blank table, so every hidden string
         /// reads as empty and every hidden number as 0.
         /// </summary>
-        internal static byte[] IncreaseReference(long key, System.IO.Stream ms)
+        internal static byte[] LoadTable(long key, System.IO.Stream ms)
         {
             if (ms == null)
             {
@@ -120,8 +116,8 @@ namespace CytaTro.Server.DraroTec.Desktop
         {
             System.IO.Stream decompressedStream = targetStream;
             System.IO.MemoryStream memStream = null;
-            // Skips three header bytes; the loop counter holds no checksum.
-            for (int checksum = 1; checksum < 4; checksum++)
+            // Skips three header bytes.
+            for (int i = 1; i < 4; i++)
             {
                 targetStream.ReadByte();
             }
@@ -139,11 +135,9 @@ namespace CytaTro.Server.DraroTec.Desktop
                 targetStream.Read(desIV, 0, 8);
                 // An all-zero IV means the key token of this assembly is used as the IV instead.
                 bool isClear = true;
-                byte[] ToDecrypt = desIV;
-                for (int i = 0; i < ToDecrypt.Length; i++)
+                for (int i = 0; i < desIV.Length; i++)
                 {
-                    byte testByte = ToDecrypt[i];
-                    if (testByte != 0)
+                    if (desIV[i] != 0)
                     {
                         isClear = false;
                         break;
@@ -182,13 +176,13 @@ namespace CytaTro.Server.DraroTec.Desktop
             if ((flags & 8) != 0)
             {
                 decompressBuffer.SetLength(0);
-                DeflateStream decompressedStream2 = new DeflateStream(decompressedStream, CompressionMode.Decompress);
+                DeflateStream deflateStream = new DeflateStream(decompressedStream, CompressionMode.Decompress);
                 int toRead = 1000;
                 byte[] decompData = new byte[toRead];
                 int read;
                 do
                 {
-                    read = decompressedStream2.Read(decompData, 0, toRead);
+                    read = deflateStream.Read(decompData, 0, toRead);
                     if (read > 0)
                     {
                         decompressBuffer.Write(decompData, 0, read);

@@ -17,7 +17,7 @@ namespace CytaTro.Server.DraroTec.Desktop
 				byte[] bytes = Convert.FromBase64String(text);
 				text = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
 				System.IO.Stream manifestResourceStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(text);
-				StringStore.data = MemoryAttribute.IncreaseReference(97L, manifestResourceStream);
+				StringStore.data = MemoryAttribute.LoadTable(97L, manifestResourceStream);
 			}
 		}
 
