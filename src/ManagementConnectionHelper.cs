@@ -175,9 +175,9 @@ namespace CytaTro
                             managementConfig.DraroTecObjectID = managementEndpointID.ToString();
                             return managementConfig;
                         }
-                        var mng = new DraroTecHostingConfig();
-                        mng.Mode = BradeVanServiceHostingMode.Local;
-                        return mng;
+                        var connectionConfig = new DraroTecHostingConfig();
+                        connectionConfig.Mode = BradeVanServiceHostingMode.Local;
+                        return connectionConfig;
 
                     }
 
@@ -189,10 +189,10 @@ namespace CytaTro
                         endpointConfig.Mode = BradeVanServiceHostingMode.SelfHosted;
                         endpointConfig.Protocol = EndpointProtocol;
 
-                        RoyalManagementEndpoint h = ManagementEndpoint;
+                        RoyalManagementEndpoint endpoint = ManagementEndpoint;
                         // An assigned endpoint supplies its ID. A host-only setup gets an empty
                         // string, never null.
-                        endpointConfig.DraroTecObjectID = (h == null ? null : h.ID.ToString()) ?? string.Empty;
+                        endpointConfig.DraroTecObjectID = (endpoint == null ? null : endpoint.ID.ToString()) ?? string.Empty;
                         return endpointConfig;
                     }
 
@@ -472,16 +472,16 @@ namespace CytaTro
                 {
                     // An empty instance name falls back to the static name, and a null static name
                     // becomes empty. The result is never null.
-                    string b = requestUserName;
-                    if (string.IsNullOrEmpty(b))
+                    string userName = requestUserName;
+                    if (string.IsNullOrEmpty(userName))
                     {
-                        b = StaticRequestUserName;
+                        userName = StaticRequestUserName;
                     }
-                    if (string.IsNullOrEmpty(b))
+                    if (string.IsNullOrEmpty(userName))
                     {
-                        b = string.Empty;
+                        userName = string.Empty;
                     }
-                    return b;
+                    return userName;
                 }
 
                 set
@@ -532,22 +532,20 @@ namespace CytaTro
                 // Each call builds a fresh request from the current property values, so changes to
                 // the endpoint or credentials between calls take effect on the next call.
                 DraroTecRequest request = BaseRequest;
-                string valueToSplit = request.FailoverHosts;
-                char[] delimiters = new char[] { ';' };
                 // FailoverHosts holds the endpoint host text, and a ';' separates the hosts. For
                 // "a;b;c" and failoverHostIndex 1, the request goes to "b" with index 1.
-                string[] recordData = valueToSplit.Split(delimiters);
+                string[] hosts = request.FailoverHosts.Split(';');
                 // An index past the end of the list, or a negative one, lands in the catch. The
                 // call then falls back to the first host with index 0, so a stale index never
                 // aborts the call.
                 try
                 {
-                    request.GatewayHostname = recordData[failoverHostIndex];
+                    request.GatewayHostname = hosts[failoverHostIndex];
                     request.FailoverHostIndex = failoverHostIndex;
                 }
                 catch
                 {
-                    request.GatewayHostname = recordData[0];
+                    request.GatewayHostname = hosts[0];
                     request.FailoverHostIndex = 0;
                 }
                 // For server execution, the destination credentials are encrypted before they
@@ -738,20 +736,17 @@ namespace CytaTro
                         }
                     }
                 }
-                DraroTecResponse responseFailover = args.Response;
                 // A missing response is treated like a failed connection. Both can trigger
                 // failover.
-                bool failover = responseFailover == null || responseFailover.ResponseState == ResponseStates.State_ConnectionError;
+                bool failover = args.Response == null || args.Response.ResponseState == ResponseStates.State_ConnectionError;
                 if (failover)
                 {
-                    string valueToSplit = args.Request.FailoverHosts;
-                    char[] delimiters = new char[] { ';' };
-                    string[] stringseparator = valueToSplit.Split(delimiters);
+                    string[] hosts = args.Request.FailoverHosts.Split(';');
 
                     // Failover happens only while another host remains in the list. With three
                     // hosts, indexes 0 and 1 move on to 1 and 2. A failure at index 2 falls
                     // through and is reported as the final response.
-                    if (args.Request.FailoverHostIndex + 1 < stringseparator.Length)
+                    if (args.Request.FailoverHostIndex + 1 < hosts.Length)
                     {
                         // The proxy that failed is detached and closed here so that a late event
                         // from it cannot reach this helper again.
@@ -789,15 +784,15 @@ namespace CytaTro
                 }
                 // The proxy is detached and closed after the subscribers have run, so they still
                 // see it open.
-                BradeVanService failoverService = sender as BradeVanService;
-                if (failoverService == null)
+                BradeVanService proxy = sender as BradeVanService;
+                if (proxy == null)
                 {
                     return;
                 }
-                failoverService.RequestSent -= OnRequestSent;
-                failoverService.ResponseRetrieved -= OnResponseRetrieved;
-                failoverService.ExecuteLocally -= OnExecuteLocally;
-                failoverService.Dispose();
+                proxy.RequestSent -= OnRequestSent;
+                proxy.ResponseRetrieved -= OnResponseRetrieved;
+                proxy.ExecuteLocally -= OnExecuteLocally;
+                proxy.Dispose();
             }
 
             /// <summary>
@@ -930,9 +925,8 @@ namespace CytaTro
                 // used instead. If there is none, details stays empty.
                 if (string.IsNullOrEmpty(details))
                 {
-                    string args1 = (args.Response.ResponseErrorInfo == null || string.IsNullOrEmpty(args.Response.ResponseErrorInfo.Message)) ? string.Empty :
+                    details = (args.Response.ResponseErrorInfo == null || string.IsNullOrEmpty(args.Response.ResponseErrorInfo.Message)) ? string.Empty :
                         args.Response.ResponseErrorInfo.Message;
-                    details = args1;
                 }
             }
 
@@ -972,7 +966,7 @@ namespace CytaTro
             /// </summary>
             private static string GetSingleResponseExceptions(DraroTecEventArgs args)
             {
-                string ss4;
+                string result;
                 string exList = "";
                 try
                 {
@@ -992,15 +986,15 @@ namespace CytaTro
                             }
                         }
                     }
-                    ss4 = !string.IsNullOrEmpty(exList) ? exList : "";
+                    result = !string.IsNullOrEmpty(exList) ? exList : "";
                 }
                 catch (Exception ex)
                 {
                     // The caught exception's text becomes the result in place of the joined
                     // exceptions.
-                    ss4 = string.Concat("", ex);
+                    result = string.Concat("", ex);
                 }
-                return ss4;
+                return result;
             }
 
             /// <summary>
@@ -1010,16 +1004,14 @@ namespace CytaTro
             /// <returns>Failover message.</returns>
             public static string CreateFailoverMessageForLog(DraroTecEventArgs args)
             {
-                string valueToSplit = args.Request.FailoverHosts;
-                char[] delimiters = new char[] { ';' };
-                string[] connectionInformations = valueToSplit.Split(delimiters);
+                string[] hosts = args.Request.FailoverHosts.Split(';');
                 // Reads the host at FailoverHostIndex + 1. It only has an entry when another host
                 // follows, as is the case when FailoverTriggered is raised.
-                return string.Format("", args.Request.GatewayHostname, connectionInformations[args.Request.FailoverHostIndex + 1]);
+                return string.Format("", args.Request.GatewayHostname, hosts[args.Request.FailoverHostIndex + 1]);
             }
             #endregion
 
-            #region Task 5.1689 - Request status feedback to GUI - Additional support functions.
+            #region Request status feedback to GUI - Additional support functions.
             /// <summary>
             /// Reads the management endpoint ID of the connection.
             /// </summary>
