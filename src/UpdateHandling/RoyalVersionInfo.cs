@@ -302,11 +302,8 @@ namespace CytaTro.UpdateHandling
     {
       try
       {
-        Encoding encoding = Encoding.UTF8;
         // Convert the string into a byte[].
-        byte[] utfBytes = encoding.GetBytes(pXmlString);
-
-        return utfBytes;
+        return Encoding.UTF8.GetBytes(pXmlString);
       }
       catch (Exception e)
       {

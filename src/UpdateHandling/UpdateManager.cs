@@ -133,7 +133,7 @@ namespace CytaTro.UpdateHandling
 
 			if(processAndCompareVersionInfo)
 			{
-				Task processAndCompareTask = Task.WhenAll(listTasks).ContinueWith(this.ProcessAndCompareVersionInfo);
+				Task.WhenAll(listTasks).ContinueWith(this.ProcessAndCompareVersionInfo);
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace CytaTro.Server.DraroTec
       /// </summary>
       public class BradeVanService:IDisposable
     {
-        private DraroTecHostingConfig _serverWorker = null;
+        private DraroTecHostingConfig _draroTecHostingConfig = null;
         private string _modulePathForLocalMode = "";
         //客户端发送请求的时候
         public event EventHandler<DraroTecEventArgs> RequestSent;
@@ -29,7 +29,7 @@ namespace CytaTro.Server.DraroTec
 
 
         //配置文件
-        public DraroTecHostingConfig DraroTecHostingConfig { get => _serverWorker; set => _serverWorker = value; }
+        public DraroTecHostingConfig DraroTecHostingConfig { get => _draroTecHostingConfig; set => _draroTecHostingConfig = value; }
         /// <summary>
         /// Keyed by client id. A later response from the same client replaces its whole list rather
         /// than merging, and entries are never removed.
@@ -110,9 +110,7 @@ namespace CytaTro.Server.DraroTec
                         // last non-empty report still takes part in the conflict check.
                         if (!string.IsNullOrEmpty(response.LicenseInformation.LicenseHashes))
                         {
-                            string[] separators = new string[1];
-                            separators[0] = DraroTecConst.LicenseHashSeparator;
-                            _licenseHashes[request.ClientIP] = response.LicenseInformation.LicenseHashes.Split(separators, StringSplitOptions.RemoveEmptyEntries).ToList();
+                            _licenseHashes[request.ClientIP] = response.LicenseInformation.LicenseHashes.Split(new[] { DraroTecConst.LicenseHashSeparator }, StringSplitOptions.RemoveEmptyEntries).ToList();
                         }
                     }
                     // This check runs after deserialising, so a successful reply is replaced with
@@ -163,7 +161,7 @@ namespace CytaTro.Server.DraroTec
             // The UTF-8 preamble is decoded into a string so that it can be matched against text
             // that was already decoded with the mark still in it.
             byte[] preamble = Encoding.UTF8.GetPreamble();
-            string bom = Encoding.UTF8.GetString(preamble, 0, (int)preamble.LongLength);
+            string bom = Encoding.UTF8.GetString(preamble, 0, preamble.Length);
             if (!string.IsNullOrEmpty(content))
             {
                 if (content.StartsWith(bom, StringComparison.Ordinal))

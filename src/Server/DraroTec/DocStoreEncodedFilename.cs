@@ -39,9 +39,9 @@ namespace CytaTro.Server.DraroTec
         {
             string[] parts = null;
             Guid draroTecID = Guid.Empty;
-            Guid DocumentID = Guid.Empty;
+            Guid documentID = Guid.Empty;
             string documentName = string.Empty;
-            string r = null;
+            string escapedName = null;
             try
             {
                 if (IsServerFilename(filename))
@@ -56,7 +56,7 @@ namespace CytaTro.Server.DraroTec
                 // first position.
                 parts = filename.Split(new char[] { DocStoreEncodedFilename.SPLIT_CHAR }, StringSplitOptions.RemoveEmptyEntries);
                 draroTecID = Guid.Empty;
-                DocumentID = Guid.Empty;
+                documentID = Guid.Empty;
                 documentName = string.Empty;
 
                 if (parts.Length >= 1)
@@ -65,23 +65,23 @@ namespace CytaTro.Server.DraroTec
                 }
                 if (parts.Length >= 2)
                 {
-                    Guid.TryParse(parts[1], out DocumentID);
+                    Guid.TryParse(parts[1], out documentID);
                 }
                 if (parts.Length >= 3)
                 {
-                    r = parts[2];
+                    escapedName = parts[2];
                     // The name was escaped by ToFilename, so unescaping restores any separator or
                     // slash it contained.
-                    documentName = string.IsNullOrEmpty(r) ? r :
-                                   Uri.UnescapeDataString(r);
+                    documentName = string.IsNullOrEmpty(escapedName) ? escapedName :
+                                   Uri.UnescapeDataString(escapedName);
                 }
 
-                return new DocStoreEncodedFilename(draroTecID, DocumentID, documentName);
+                return new DocStoreEncodedFilename(draroTecID, documentID, documentName);
             }
             catch (Exception ex)
             {
 
-                Activity.ErrorData(ex, filename, parts, draroTecID, DocumentID, documentName, r);
+                Activity.ErrorData(ex, filename, parts, draroTecID, documentID, documentName, escapedName);
                 throw;
             }
 

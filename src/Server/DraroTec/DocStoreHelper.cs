@@ -58,8 +58,7 @@ namespace CytaTro.Server.DraroTec
             rsconn.ResponseRetrieved += roy_DocStoreGetDocumentListResponse;
 
             SerializableDictionary<string, string> paramDic = new SerializableDictionary<string, string>();
-            string sessionString = draroTecObject.SessionId.ToString();
-            paramDic[Consts.SESSION_ID_KEY] = sessionString;
+            paramDic[Consts.SESSION_ID_KEY] = draroTecObject.SessionId.ToString();
 
             rsconn.Execute(GET_DOCUMENT_LIST_COMMAND, paramDic);
         }
@@ -111,8 +110,6 @@ namespace CytaTro.Server.DraroTec
 
         private void roy_DocStoreGetDocumentListResponse(object sender, DraroTecEventArgs e)
         {
-            DraroTecConnectionHelperCheck:
-            ;
             ManagementConnectionHelper rsconn = sender as ManagementConnectionHelper;
             if (rsconn == null)
                 return;

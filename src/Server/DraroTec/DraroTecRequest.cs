@@ -359,14 +359,11 @@ namespace CytaTro.Server.DraroTec
         /// <returns></returns>
         public override string ToString()
         {
-            // RequestID is read once into a local so the same value is written into the log line.
-            Guid theRequestID = this.RequestID;
-
             // Destination and gateway passwords are never written into this log line; only the
             // destination username, host names and arguments are.
             return 
                "" + "ID" + "=[" + 
-               theRequestID.ToString() + "] " + "Module" + "=[" +
+               this.RequestID.ToString() + "] " + "Module" + "=[" +
                this.ManagementModuleID + "] " + "Request" + "=[" +
                this.RequestCommand + "] " + "Request User" + "=[" +
                this.RequestUsername + "] " + "Request IP" + "=[" +
@@ -379,14 +376,12 @@ namespace CytaTro.Server.DraroTec
         {
             string retVal = "";
 
-            string key, maskedVal;
+            string maskedVal;
 
             // Each argument is looked up by key again inside the loop; the dictionary must not be
             // modified while this runs, or the enumeration throws.
-            foreach (string field in this.RequestArguments.Keys)
+            foreach (string key in this.RequestArguments.Keys)
             {
-                key = field;
-
                 // Shorten long values so the log entry stays compact
                 maskedVal = DraroTecRequest.SafeSubstring(this.RequestArguments[key] ?? "", 0, 50);
                 // This compares the cut value's length with the full value's length, so it is true

@@ -154,11 +154,11 @@ namespace CytaTro.Server.DraroTec
 					item.ResponseData.GetType();
 				}
 			}
-			foreach (DraroTecSingleResponse item2 in draroTecResponse.ServiceExceptions)
+			foreach (DraroTecSingleResponse item in draroTecResponse.ServiceExceptions)
 			{
-				if (item2.ResponseData != null)
+				if (item.ResponseData != null)
 				{
-					item2.ResponseData.GetType();
+					item.ResponseData.GetType();
 				}
 			}
 			return draroTecResponse;

@@ -111,13 +111,13 @@ namespace CytaTro.Server.DraroTec
         /// </summary>
         public DraroTecException ToException ()
         {
-            DraroTecException null_exception = null;
+            DraroTecException inner = null;
             if (InnerException != null)
             {
-                null_exception = new DraroTecException(InnerException.ToString(), null, InnerException.StackTrace);
+                inner = new DraroTecException(InnerException.ToString(), null, InnerException.StackTrace);
             }
 
-            return new DraroTecException (Message, null_exception, StackTrace);
+            return new DraroTecException (Message, inner, StackTrace);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace CytaTro.Server.DraroTec
             ConcurrentDictionary<Type, XmlSerializer> cache;
             bool isLocked;
             Type[] serializableTypes;
-            XmlSerializer last = null;
+            XmlSerializer serializer = null;
 
             // Unlocked fast path. The dictionary is safe to read while another thread writes it
             // under the lock.
@@ -40,12 +40,10 @@ namespace CytaTro.Server.DraroTec
                     return serializers[t];
                 }
 
-                Type[] ia = new Type[1];
-                ia[0] = t;
-                serializableTypes = ia;
-                last = new XmlSerializer (t, serializableTypes);
+                serializableTypes = new Type[] { t };
+                serializer = new XmlSerializer (t, serializableTypes);
 
-                serializers[t] = last;
+                serializers[t] = serializer;
             }
             finally
             {
@@ -53,7 +51,7 @@ namespace CytaTro.Server.DraroTec
                     Monitor.Exit (cache);
             }
 
-            return last;
+            return serializer;
         }
     }
 }

@@ -50,11 +50,11 @@ namespace CytaTro.Server.DraroTec
             {
                 if (row[Consts.METADATA_TABLE_CU_KEY] as string == METADATA_VISIBLECOLUMNS && row[Consts.METADATA_TABLE_CU_VALUE] as string != null)
                 {
-                    string xml = row[Consts.METADATA_TABLE_CU_VALUE] as string;
+                    string columns = row[Consts.METADATA_TABLE_CU_VALUE] as string;
                     char[] delimiters = { ':' };
                     // Column names are colon-separated and empty entries are dropped, so "A::B:"
                     // gives ["A", "B"].
-                    retval = xml.Split(delimiters, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    retval = columns.Split(delimiters, StringSplitOptions.RemoveEmptyEntries).ToList();
                     // Only the first such row with a string value is used; later rows are ignored.
                     break;
                 }
@@ -214,31 +214,31 @@ namespace CytaTro.Server.DraroTec
 
             foreach (RUDataRow rur in dt.Rows)
             {
-                object[] strArray = rur.ItemArray;
+                object[] items = rur.ItemArray;
 
                 int i = 0;
-                if ((strArray.Length == 1) && (strArray[0] is System.Xml.XmlNode[]) )
+                if ((items.Length == 1) && (items[0] is System.Xml.XmlNode[]) )
                 {
                     // A reply row that holds only one XmlNode array is flattened so each node
                     // becomes its own cell; without this the whole array would be passed as a
                     // single value for the first column.
-                    System.Xml.XmlNode[] ib = new System.Xml.XmlNode[((System.Xml.XmlNode[])(strArray[0])).Length - 0];
-                    for (i = 0; i <= ((System.Xml.XmlNode[])(strArray[0])).Length - 1; i += 1)
-                        ib[i - 0] = (((System.Xml.XmlNode[])(strArray[0]))[i]);
-                    strArray = ib;
+                    System.Xml.XmlNode[] nodes = new System.Xml.XmlNode[((System.Xml.XmlNode[])items[0]).Length];
+                    for (i = 0; i <= ((System.Xml.XmlNode[])items[0]).Length - 1; i += 1)
+                        nodes[i] = ((System.Xml.XmlNode[])items[0])[i];
+                    items = nodes;
                 }
 
-                for (i = 0; i <= strArray.Length - 1; i++)
+                for (i = 0; i <= items.Length - 1; i++)
                 {
                     // DateTime.MinValue is treated as "no date" and stored as null, so the
                     // DataTable shows an empty cell instead of year one.
-                    if (strArray[i] is DateTime && (DateTime)(strArray[i]) == DateTime.MinValue)
+                    if (items[i] is DateTime && (DateTime)items[i] == DateTime.MinValue)
                     {
-                        strArray[i] = null;
+                        items[i] = null;
                     }
                 }
 
-                DataRow drow = retval.Rows.Add(strArray);
+                retval.Rows.Add(items);
             }
 
             return retval;

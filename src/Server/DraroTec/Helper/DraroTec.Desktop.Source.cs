@@ -122,7 +122,7 @@ namespace CytaTro.Server.DraroTec.Helper
 
                 for (int i = 0; i < hostIPs.Length; i++)
                 {
-                    IPAddress hostIP = (IPAddress)hostIPs[i];
+                    IPAddress hostIP = hostIPs[i];
 
                     // Only IPv4 addresses of the local machine are compared here; an IPv6 literal
                     // can still match through the list check below.
