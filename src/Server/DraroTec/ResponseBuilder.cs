@@ -279,8 +279,8 @@ namespace CytaTro.Server.DraroTec
 			RUDataTable metadataTable = new RUDataTable( SharedUtils.DATATABLE_METADATA );
 			this.responseData.Tables.Add( metadataTable );
 
-			metadataTable.Columns.Add( new RUDataColumn( "NAME",  typeof( string ).ToString() ) );
-			metadataTable.Columns.Add( new RUDataColumn( "VALUE", typeof( string ).ToString() ) );
+			metadataTable.Columns.Add( new RUDataColumn( Consts.METADATA_TABLE_CU_KEY,  typeof( string ).ToString() ) );
+			metadataTable.Columns.Add( new RUDataColumn( Consts.METADATA_TABLE_CU_VALUE, typeof( string ).ToString() ) );
 			metadataTable.Columns.Add( new RUDataColumn( "COMPUTER_NAME", typeof( string ).ToString() ) );
 			
 			// Built-in entries come first; plugin metadata follows in dictionary enumeration
